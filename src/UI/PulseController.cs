@@ -10,12 +10,11 @@ using System.Xml;
 
 using Melretro.Newsfeed.Plugins.Helpers;
 using Melretro.Newsfeed.Plugins.Objects;
-using Melretro.Newsfeed.Plugins.Objects.Activity;
 using Melretro.Newsfeed.Plugins.UI.Controls;
 using Melretro.Newsfeed.Plugins.UI.Dialogs;
 using Melretro.Newsfeed.Plugins.UI.Navigation;
 using Melretro.Newsfeed.Plugins.UI.Views;
-using Melretro.Newsfeed.Shared;
+using ApplicationHelper = Melretro.Newsfeed.Shared.ApplicationHelper;
 using Melretro.Newsfeed.Shared.DataModel;
 
 using TracerX;
@@ -819,7 +818,7 @@ namespace Melretro.Newsfeed.Plugins.UI
 
             var obj = PulseModel.Default.Directory.GetObject(objectId);
 
-            if (obj != null && (obj.ObjectType == DirectoryType.Server))
+            if (obj != null && (obj.ObjectType == Plugins.Objects.Directory.Directory.ObjectType.Server))
             {
                 PulseModel.Default.OnAssetChanged(new AssetChangedEventArgs(objectId, obj.Name,
                                                                             AssetType.Server));

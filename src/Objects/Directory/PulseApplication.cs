@@ -14,7 +14,7 @@ namespace Melretro.Newsfeed.Plugins.Objects.Directory
 		Shared.DataModel.Application _application;
 
 		public PulseApplication(Shared.DataModel.Application application)
-			: base(Objects.Directory.ObjectType.Application, application)
+			: base(Directory.ObjectType.Application, application)
 		{
 			_application = application;
 		}

@@ -7,7 +7,7 @@ namespace Melretro.Newsfeed.Plugins.Objects.Directory
     internal class PulseServer : DirectoryObject
     {
         public PulseServer(Asset asset)
-            : base(ObjectType.Server, asset)
+            : base(Directory.ObjectType.Server, asset)
         {
             _asset = asset;
         }

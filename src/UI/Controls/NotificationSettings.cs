@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using TracerX;
 
 using Melretro.Newsfeed.Plugins.Helpers;
-using Melretro.Newsfeed.Shared;
 using Melretro.Newsfeed.Shared.DataModel;
 using Melretro.Newsfeed.Plugins.Objects.Directory;
 using Melretro.Newsfeed.Plugins.UI.Dialogs;

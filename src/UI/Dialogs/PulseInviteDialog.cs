@@ -3,14 +3,13 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Microsoft.ExceptionMessageBox;
 
 using TracerX;
 
 using Melretro.Newsfeed.Plugins.Helpers;
 using Melretro.Newsfeed.Plugins.Properties;
 using Melretro.Newsfeed.Plugins.UI.Controls;
-using Melretro.Newsfeed.Shared;
+using ApplicationHelper = Melretro.Newsfeed.Shared.ApplicationHelper;
 using Melretro.Newsfeed.Shared.Helpers;
 
 namespace Melretro.Newsfeed.Plugins.UI.Dialogs

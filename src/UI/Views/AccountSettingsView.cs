@@ -6,7 +6,7 @@ using Melretro.Newsfeed.Plugins.UI.Views;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Melretro.Newsfeed.Plugins.Properties;
-using Melretro.Newsfeed.Shared;
+using ApplicationHelper = Melretro.Newsfeed.Shared.ApplicationHelper;
 
 namespace Melretro.Newsfeed.Plugins.UI.Views
 {

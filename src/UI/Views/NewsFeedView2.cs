@@ -3499,7 +3499,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
                         service.DeleteFollowing<Follower>(userid, objectid);
                     }
                     DirectoryObject obj = PulseModel.Default.Directory.GetObject(objectid);
-                    if(obj != null && obj.ObjectType == DirectoryType.Asset)
+                    if(obj != null && obj.ObjectType == Plugins.Objects.Directory.Directory.ObjectType.Server)
                     {
                         PulseModel.Default.OnAssetChanged(new AssetChangedEventArgs(objectid, obj.Name, AssetType.Servers));
                     }
