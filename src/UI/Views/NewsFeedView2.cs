@@ -172,7 +172,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
 
                     Log.Info("HTTP listener is listening on port " + httpPort);
                 }
-                catch(HttpListenerException)
+                catch(Exception ex) when (ex is HttpListenerException || ex is System.Net.Sockets.SocketException) // Mono reports a taken port as a SocketException
                 {
                     ++httpPort;
                     BASEURL = string.Format("http://localhost:{0}/", httpPort);
