@@ -1,0 +1,163 @@
+using System.Net;
+using System.Net.Sockets;
+using Melretro.Newsfeed.Plugins;
+using Melretro.Newsfeed.Plugins.Objects;
+using Melretro.Newsfeed.Plugins.Objects.Directory;
+using Melretro.Newsfeed.Plugins.UI;
+using Melretro.Newsfeed.Server;
+using Melretro.Newsfeed.Shared.DataModel;
+using Xunit;
+using PluginDirectory = Melretro.Newsfeed.Plugins.Objects.Directory.Directory;
+
+namespace Melretro.Newsfeed.Tests
+{
+    /// <summary>
+    /// The directory as PulseModel builds it on every connection and sign-in change, read through
+    /// the model and the controller: empty and answering null when signed out, unconnected or
+    /// unreachable; holding the followings and finding objects against the server stand-in.
+    /// </summary>
+    [Collection("PulseModel")]
+    public class DirectoryTests
+    {
+        public DirectoryTests()
+        {
+            PulseModel.Default.ResetPulsePlatformConfiguration();
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        private static void AssertEmpty(PluginDirectory directory)
+        {
+            Assert.NotNull(directory);
+            Assert.Empty(directory.FollowedServers);
+            Assert.Empty(directory.FollowedUsers);
+            Assert.Empty(directory.FollowedApplications);
+            Assert.Null(directory.GetObject(1));
+            Assert.Null(directory.GetObject(1, includeDetailProperties: true));
+            Assert.Null(directory.GetObjectByShortName("someone"));
+            Assert.Null(directory.GetUserByName("someone@example.com"));
+            Assert.Null(directory.GetUser(1, true));
+            Assert.Null(directory.GetApplication(1, true));
+            Assert.Null(directory.GetServer(0));
+            Assert.Null(directory.GetServerByName("SQL01"));
+        }
+
+        [Fact]
+        public void SignedInWithoutConnection_DirectoryIsEmpty()
+        {
+            PulseModel.Default.SetCurrentUser(new User { Id = 7, Name = "ann@example.com" });
+
+            AssertEmpty(PulseModel.Default.Directory);
+            PulseModel.Default.Directory.RefreshFollowings();
+            Assert.Empty(PulseModel.Default.Directory.FollowedUsers);
+        }
+
+        [Fact]
+        public void ConnectedButSignedOut_DirectoryIsEmptyAndControllerFindsNothing()
+        {
+            PulseModel.Default.SetPulsePlatformConnectionInfo("127.0.0.1", FreePort());
+
+            AssertEmpty(PulseModel.Default.Directory);
+            int id;
+            Assert.False(PulseController.Default.GetPulseServerId("SQL01", out id));
+            Assert.Equal(-1, id);
+            Assert.False(PulseController.Default.GetFollowing(1));
+        }
+
+        [Fact]
+        public void SignedInButServerUnreachable_LookupsReturnNull()
+        {
+            PulseModel.Default.SetPulsePlatformConnectionInfo("127.0.0.1", FreePort());
+            PulseModel.Default.SetCurrentUser(new User { Id = 7, Name = "ann@example.com" });
+
+            AssertEmpty(PulseModel.Default.Directory);
+            Assert.False(PulseController.Default.GetFollowing(1));
+        }
+
+        [Fact]
+        public void SignedIn_DirectoryFollowsAndFindsObjects()
+        {
+            int port = FreePort();
+            var settings = ServerSettings.Parse(new[] { "--port", port.ToString(), "--app", "1", "Console", @"CONSOLE\admin", "--server", "SQL01:Full" });
+            using (var server = new NewsfeedServerHost(settings))
+            {
+                server.Start(port);
+                PulseModel model = PulseModel.Default;
+                model.SetPulsePlatformConnectionInfo("127.0.0.1", port);
+                model.SetApplicationInfo(1, @"CONSOLE\admin", false, true, true);
+                User ann = model.CreateUser("Ann", "Lee", "ann@example.com", "ann");
+                model.SetCurrentUser(ann);
+
+                int serverId;
+                Assert.True(PulseController.Default.GetPulseServerId("SQL01", out serverId));
+                Assert.False(PulseController.Default.GetFollowing(serverId));
+                Assert.Empty(model.Directory.FollowedServers);
+
+                PulseController.Default.SetFollowing(serverId, true);
+                Assert.True(PulseController.Default.GetFollowing(serverId));
+                Assert.Single(model.Directory.FollowedServers);
+                Assert.IsType<PulseServer>(model.Directory.GetObject(serverId));
+                Assert.Equal(ann.Id, model.Directory.GetUserByName("ann@example.com").Id);
+                Assert.Equal(ann.Id, model.Directory.GetObjectByShortName("ann").Id);
+                Assert.Null(model.Directory.GetObject(9999));
+                Assert.Null(model.Directory.GetServerByName("SQL99"));
+
+                // A new sign-in builds a new directory that already holds the followings.
+                model.SetCurrentUser(null);
+                AssertEmpty(model.Directory);
+                model.SetCurrentUser(ann);
+                Assert.Single(model.Directory.FollowedServers);
+            }
+        }
+
+        [Fact]
+        public void UserNameUpdate_IsSavedAndReplacesCurrentUser()
+        {
+            int port = FreePort();
+            var settings = ServerSettings.Parse(new[] { "--port", port.ToString(), "--app", "1", "Console", @"CONSOLE\admin" });
+            using (var server = new NewsfeedServerHost(settings))
+            {
+                server.Start(port);
+                PulseModel model = PulseModel.Default;
+                model.SetPulsePlatformConnectionInfo("127.0.0.1", port);
+                model.SetApplicationInfo(1, @"CONSOLE\admin", false, true, true);
+                model.SetCurrentUser(model.CreateUser("Ann", "Lee", "ann@example.com", "ann"));
+
+                PulseUser user = model.Directory.GetUser(model.CurrentUser.Id, true);
+                user.UpdateName("Anne", "Leigh");
+
+                Assert.Equal("Anne", user.FirstName);
+                Assert.Equal("Leigh", model.CurrentUser.LastName);
+                var reloaded = (PulseUser)model.Directory.GetObject(user.Id, includeDetailProperties: true);
+                Assert.Equal("Anne Leigh", reloaded.FirstName + " " + reloaded.LastName);
+            }
+        }
+
+        [Fact]
+        public void HelpRequestWhileSignedOut_ReachesHostWithNoServerName()
+        {
+            ApplicationActionRequestedEventArgs received = null;
+            System.EventHandler<ApplicationActionRequestedEventArgs> handler = (sender, e) => received = e;
+            PulseController.Default.ApplicationActionRequested += handler;
+            try
+            {
+                PulseController.Default.SignalApplicationActionRequested(1, 0, "help", null);
+            }
+            finally
+            {
+                PulseController.Default.ApplicationActionRequested -= handler;
+            }
+
+            Assert.NotNull(received);
+            Assert.Equal(string.Empty, received.Server);
+            Assert.Equal("help", received.Action);
+        }
+    }
+}
