@@ -60,6 +60,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
 
         protected override void Dispose(bool disposing)
         {
+            PulseController.Default.AuthenticationChanged -= Controller_AuthenticationChanged;
             if ( disposing && (components != null) )
             {
                 components.Dispose();
