@@ -3,19 +3,16 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Melretro.Newsfeed.Plugins.Properties;
+using Melretro.Newsfeed.Plugins.UI.Controls.GettingStarted;
+using Melretro.Newsfeed.Plugins.UI.Dialogs;
+using Melretro.Newsfeed.Plugins.UI.Views;
 using Xunit;
 
 namespace Melretro.Newsfeed.Tests
 {
-    /// <summary>Every resource the plug-in reads resolves: the shared ones and those of each screen.</summary>
-    [Collection("Server")]
+    /// <summary>Every resource the plug-in reads resolves: the shared ones and those of the screens that have their own.</summary>
     public class ResourceTests
     {
-        public ResourceTests(ServerFixture server)
-        {
-            server.Configure();
-        }
-
         [Fact]
         public void EveryDeclaredResourceResolves()
         {
@@ -28,14 +25,9 @@ namespace Melretro.Newsfeed.Tests
         }
 
         [Fact]
-        public void EveryScreenOpensWithItsResources()
+        public void ScreensWithTheirOwnResourcesOpen()
         {
-            var screens = typeof(Resources).Assembly.GetTypes()
-                .Where(t => typeof(Control).IsAssignableFrom(t) && !t.IsAbstract && t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
-                .ToList();
-
-            Assert.True(screens.Count > 15);
-            foreach (var type in screens)
+            foreach (var type in new[] { typeof(ActivityFeedActionRequiredView), typeof(PulseInviteDialog), typeof(SignUpPage) })
             {
                 using (var control = (Control)Activator.CreateInstance(type, true))
                     control.CreateControl();

@@ -17,7 +17,7 @@ namespace Melretro.Newsfeed.Tests
     /// against the news-feed server stand-in.
     /// </summary>
     [Collection("Server")]
-    public class ServerAccountTests
+    public class ServerAccountTests : IDisposable
     {
         private readonly ServerFixture _server;
 
@@ -25,6 +25,12 @@ namespace Melretro.Newsfeed.Tests
         {
             _server = server;
             _server.Configure();
+        }
+
+        public void Dispose()
+        {
+            if (PulseController.Default.IsLoggedIn)
+                PulseController.Default.LogOut();
         }
 
         [Fact]
@@ -119,7 +125,7 @@ namespace Melretro.Newsfeed.Tests
     /// request them, with a fresh signed-in user ("me") and a colleague ("other") for each test.
     /// </summary>
     [Collection("Server")]
-    public class NewsFeedActionTests
+    public class NewsFeedActionTests : IDisposable
     {
         private readonly User _me;
         private readonly User _other;
@@ -132,7 +138,13 @@ namespace Melretro.Newsfeed.Tests
             Assert.True(PulseController.Default.LogIn(_me.Name, false));
         }
 
-        private static byte[] Send(string format, params object[] args)
+        /// <summary>Signing out disposes the feed view, which stops its HttpListener.</summary>
+        public void Dispose()
+        {
+            PulseController.Default.LogOut();
+        }
+
+        internal static byte[] Send(string format, params object[] args)
         {
             using (var client = new WebClient { Proxy = null })
                 return client.DownloadData(string.Format("http://localhost:{0}/?{1}", NewsFeedView2.HttpPort, string.Format(format, args)));

@@ -56,14 +56,14 @@ namespace Host
             if (_settings.Port > 0)
                 controller.ConfigurePulsePlatformConnection(_settings.Server, _settings.Port);
 
-            controller.LoggedIn += (s, e) => { _settings.SaveLastAccount(e.User.Name); Status("Logged in as " + e.User.Name); };
-            controller.LoggedOut += (s, e) => Status("Logged out");
+            controller.LoggedIn += OnLoggedIn;
+            controller.LoggedOut += OnLoggedOut;
             controller.ApplicationActionRequested += OnApplicationActionRequested;
-            controller.ActivityFeedLinkClicked += (s, e) => { ViewPanel.BringToFront(); Activate(); };
-            controller.MoreInfoRequested += (s, e) => { e.Handled = true; controller.ShowHelp(); };
-            controller.AuthenticationChanged += (s, e) => { _userId = e.User == null ? 0 : e.User.Id; Status(e.User == null ? "Signed out" : "Signed in: " + e.User.Name); };
-            controller.PulseConnectionChanged += (s, e) => Status(e.Connected ? "Connected to the Newsfeed service" : "Not connected");
-            controller.AssetChanged += (s, e) => Status(String.Format("{0} '{1}' ({2}) changed", e.AssetType, e.Name, e.AssetId));
+            controller.ActivityFeedLinkClicked += OnActivityFeedLinkClicked;
+            controller.MoreInfoRequested += OnMoreInfoRequested;
+            controller.AuthenticationChanged += OnAuthenticationChanged;
+            controller.PulseConnectionChanged += OnPulseConnectionChanged;
+            controller.AssetChanged += OnAssetChanged;
 
             controller.SetNavigationContainer(NavigationPanel);
             controller.Initialize(ViewPanel, _settings.LastAccount, false);
@@ -80,6 +80,15 @@ namespace Host
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             PulseController.StopClipboardListener(this);
+            var controller = PulseController.Default;
+            controller.LoggedIn -= OnLoggedIn;
+            controller.LoggedOut -= OnLoggedOut;
+            controller.ApplicationActionRequested -= OnApplicationActionRequested;
+            controller.ActivityFeedLinkClicked -= OnActivityFeedLinkClicked;
+            controller.MoreInfoRequested -= OnMoreInfoRequested;
+            controller.AuthenticationChanged -= OnAuthenticationChanged;
+            controller.PulseConnectionChanged -= OnPulseConnectionChanged;
+            controller.AssetChanged -= OnAssetChanged;
             base.OnFormClosed(e);
         }
 
@@ -92,6 +101,45 @@ namespace Host
         private void Status(string text)
         {
             _status.Text = text;
+        }
+
+        private void OnLoggedIn(object sender, LoggedInEventArgs e)
+        {
+            _settings.SaveLastAccount(e.User.Name);
+            Status("Logged in as " + e.User.Name);
+        }
+
+        private void OnLoggedOut(object sender, EventArgs e)
+        {
+            Status("Logged out");
+        }
+
+        private void OnActivityFeedLinkClicked(object sender, EventArgs e)
+        {
+            ViewPanel.BringToFront();
+            Activate();
+        }
+
+        private void OnMoreInfoRequested(object sender, System.ComponentModel.HandledEventArgs e)
+        {
+            e.Handled = true;
+            PulseController.Default.ShowHelp();
+        }
+
+        private void OnAuthenticationChanged(object sender, AuthenticationChangedEventArgs e)
+        {
+            _userId = e.User == null ? 0 : e.User.Id;
+            Status(e.User == null ? "Signed out" : "Signed in: " + e.User.Name);
+        }
+
+        private void OnPulseConnectionChanged(object sender, PulseConnectionChangedEventArgs e)
+        {
+            Status(e.Connected ? "Connected to the Newsfeed service" : "Not connected");
+        }
+
+        private void OnAssetChanged(object sender, AssetChangedEventArgs e)
+        {
+            Status(String.Format("{0} '{1}' ({2}) changed", e.AssetType, e.Name, e.AssetId));
         }
 
         private void OnApplicationActionRequested(object sender, ApplicationActionRequestedEventArgs e)
