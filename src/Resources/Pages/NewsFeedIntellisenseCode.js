@@ -46,6 +46,7 @@ function isenseShow(ta) {
     if (!m) { return; }
     p = m[1].toLowerCase();
     loadIsense(function () {
+        isenseHide(); /* a second key may have asked for the list before the first reply came */
         $.each(isense, function (i, it) {
             var n = it.name.toLowerCase();
             if (found.length < 8 && (n.indexOf(p) === 0 || n.indexOf(' ' + p) > 0)) { found.push(it); }

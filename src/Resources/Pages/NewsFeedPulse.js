@@ -4,7 +4,7 @@ var defaultNumStories = 20;
 var defaultNumStoryCursors = 200;
 var defaultMaxStoryComments = 3;
 
-/* Globals that NewsFeedView2 sets in //{INITBLOCK}, declared so that a page may test any of them. */
+/* Globals that NewsFeedView2 sets in the init block, declared so that a page may test any of them. */
 var currentUserId, currentImageId, currentUserName, sortby, view, objectId, imageId, objecttype,
     canviewobject, canupdateobject, isfollowing, isfavorite, isnewuser, username, usertitle,
     serverscount, friendscount, appscount, favoritescount, bookmarkscount, notificationscount,
