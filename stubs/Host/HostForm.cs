@@ -24,7 +24,7 @@ namespace Host
         {
             _settings = settings;
             Text = settings.ApplicationName + " - Newsfeed";
-            Size = new Size(1200, 800);
+            Size = new Size(1400, 850);
 
             var tools = new ToolStrip();
             tools.Items.Add("Refresh", null, (s, e) => { PulseController.Default.RefreshActiveView(); PulseController.Default.RefreshActivityFeed(); });

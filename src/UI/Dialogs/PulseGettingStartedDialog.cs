@@ -270,7 +270,8 @@ namespace Melretro.Newsfeed.Plugins.UI.Dialogs
         private static Panel CreateTextPage(string title, Image icon, string text, Image picture)
         {
             var page = new Panel { BackColor = Color.White, AutoScroll = true };
-            page.Controls.Add(new PictureBox { Image = icon, Location = new Point(10, 16), Size = new Size(16, 16) });
+            if (icon != null)
+                page.Controls.Add(new PictureBox { Image = icon, Location = new Point(10, 16), Size = new Size(16, 16) });
             page.Controls.Add(new Label
             {
                 AutoSize = true,
@@ -366,14 +367,14 @@ namespace Melretro.Newsfeed.Plugins.UI.Dialogs
                 return CreateTextPage(title, null, "Sign up first, then choose the servers you want to follow.", null);
 
             Panel page = CreateTextPage(title, null, "Check the servers whose stories you want to see in your news feed.", null);
-            _serversListBox = new CheckedListBox { CheckOnClick = true, DisplayMember = "Name", Location = new Point(12, 80), Size = new Size(400, 200) };
+            _serversListBox = new CheckedListBox { CheckOnClick = true, DisplayMember = "Name", Location = new Point(12, 156), Size = new Size(400, 200) };
             ICollection<Asset> assets = PulseModel.Default.GetAssets();
             if (assets != null)
             {
                 foreach (Asset asset in assets)
                     _serversListBox.Items.Add(asset);
             }
-            var button = new Button { AutoSize = true, Location = new Point(12, 290), Text = "Follow" };
+            var button = new Button { AutoSize = true, Location = new Point(12, 366), Text = "Follow" };
             button.Click += FollowButton_Click;
             page.Controls.Add(_serversListBox);
             page.Controls.Add(button);
