@@ -240,7 +240,7 @@ namespace Melretro.Newsfeed.Tests
         }
 
         [Fact]
-        public void MostRecentNews_HoldsFollowedWallsAndMyOwn_NewestFirst_Filtered()
+        public void MostRecentNews_HoldsFollowedWallsAndMyOwn_NewestFirst_Filtered_WithoutHiddenStories()
         {
             int othersPost = Post(_other.Id, _other.Id, "On my own wall");
             Assert.DoesNotContain(othersPost, Ids(Get("action=getmostrecentnews&id={0}&sortby=All", _me.Id)));
@@ -250,6 +250,10 @@ namespace Melretro.Newsfeed.Tests
             Assert.Equal(new[] { myPost, othersPost }, Ids(Get("action=getmostrecentnews&id={0}&sortby=All", _me.Id)));
             Assert.Equal(new[] { myPost, othersPost }, Ids(Get("action=getmostrecentnews&id={0}&sortby=People", _me.Id)));
             Assert.Empty(Ids(Get("action=getmostrecentnews&id={0}&sortby=Assets", _me.Id)));
+
+            // Removing someone else's story hides it from my news.
+            Get("action=removestory&commentid={0}&creatorid={1}", othersPost, _other.Id);
+            Assert.Equal(new[] { myPost }, Ids(Get("action=getmostrecentnews&id={0}&sortby=All", _me.Id)));
         }
 
         [Fact]
@@ -258,6 +262,8 @@ namespace Melretro.Newsfeed.Tests
             string word = "zebra" + _me.Id, commentWord = "okapi" + _me.Id;
             int inPost = Post(_me.Id, _me.Id, "A " + word + " in the post");
             int inComment = Post(_me.Id, _me.Id, "Nothing here");
+            // A feed loaded before the comment does not hide it from a later search.
+            Get("action=getmostrecentnews&id={0}&sortby=All", _me.Id);
             Get("action=commentonstory&storyid={0}&fromuserid={1}&text={2}", inComment, _other.Id, commentWord);
 
             XElement found = Get("action=getstories&searchfilter={0}&postfilter=posts", word.ToUpperInvariant());

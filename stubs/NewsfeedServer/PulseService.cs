@@ -298,27 +298,27 @@ namespace Melretro.Newsfeed.Server
 
         public List<IDirectoryObject> GetDirectory<T>(int? userId, DirectoryType? type, string filter, int? page, int? pageSize, out bool hasMorePages)
         {
-            int totalCount;
-            return GetDirectory<T>(userId, type, (FollowFilter?)null, filter, page, pageSize, out hasMorePages, out totalCount);
+            int totalPages;
+            return GetDirectory<T>(userId, type, (FollowFilter?)null, filter, page, pageSize, out hasMorePages, out totalPages);
         }
 
-        public List<IDirectoryObject> GetDirectory<T>(int? userId, DirectoryType? type, FollowFilter? follow, string filter, int? page, int? pageSize, out bool hasMorePages, out int totalCount)
+        public List<IDirectoryObject> GetDirectory<T>(int? userId, DirectoryType? type, FollowFilter? follow, string filter, int? page, int? pageSize, out bool hasMorePages, out int totalPages)
         {
             lock (_state.Sync)
             {
                 List<int> follows = userId == null ? null : ServerState.ListOf(_state.Follows, userId.Value);
                 Func<int, bool> keep = id => follows == null || follow == null || follow == FollowFilter.None || follows.Contains(id) == (follow == FollowFilter.Following);
-                return Directory(type, keep, filter, page, pageSize, out hasMorePages, out totalCount);
+                return Directory(type, keep, filter, page, pageSize, out hasMorePages, out totalPages);
             }
         }
 
-        public List<IDirectoryObject> GetDirectory<T>(int? userId, DirectoryType? type, FavoriteFilter favorite, string filter, int page, int pageSize, ref bool hasMorePages, ref int totalCount)
+        public List<IDirectoryObject> GetDirectory<T>(int? userId, DirectoryType? type, FavoriteFilter favorite, string filter, int page, int pageSize, ref bool hasMorePages, ref int totalPages)
         {
             lock (_state.Sync)
             {
                 List<int> favorites = userId == null ? null : ServerState.ListOf(_state.Favorites, userId.Value);
                 Func<int, bool> keep = id => favorites == null || favorite == FavoriteFilter.None || favorites.Contains(id) == (favorite == FavoriteFilter.Favorite);
-                return Directory(type, keep, filter, page, pageSize, out hasMorePages, out totalCount);
+                return Directory(type, keep, filter, page, pageSize, out hasMorePages, out totalPages);
             }
         }
 
@@ -594,6 +594,7 @@ namespace Melretro.Newsfeed.Server
                 Entry post = s.Entries[s.RequireLive(postId).PostId];
                 if (!post.Follows.Contains(userId))
                     post.Follows.Add(userId);
+                post.Unfollows.Remove(userId);
                 return post.Follows.ToArray();
             });
         }
@@ -604,6 +605,8 @@ namespace Melretro.Newsfeed.Server
             {
                 Entry post = s.Entries[s.RequireLive(postId).PostId];
                 post.Follows.Remove(userId);
+                if (!post.Unfollows.Contains(userId))
+                    post.Unfollows.Add(userId);
                 return post.Follows.ToArray();
             });
         }

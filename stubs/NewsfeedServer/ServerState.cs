@@ -24,6 +24,8 @@ namespace Melretro.Newsfeed.Server
         public DateTime Utc;
         public readonly List<int> Likes = new List<int>();
         public readonly List<int> Follows = new List<int>();
+        /// <summary>Users who unfollowed the story: it is dropped from their news.</summary>
+        public readonly List<int> Unfollows = new List<int>();
         public readonly List<int> Mentions = new List<int>();
         public bool IsPost { get { return Id == PostId; } }
     }
@@ -305,7 +307,7 @@ namespace Melretro.Newsfeed.Server
         public IEnumerable<Entry> News(int userId, MostRecentFilter filter)
         {
             List<int> follows = ListOf(Follows, userId);
-            return VisiblePosts(userId).Where(p =>
+            return VisiblePosts(userId).Where(p => !p.Unfollows.Contains(userId) &&
                 (p.ToId == userId || p.FromId == userId || follows.Contains(p.ToId) || follows.Contains(p.FromId) || p.Follows.Contains(userId) || p.Mentions.Contains(userId))
                 && (filter == MostRecentFilter.All
                     || filter == MostRecentFilter.People && Find(p.ToId) is User
@@ -328,11 +330,10 @@ namespace Melretro.Newsfeed.Server
             }
         }
 
-        /// <summary>Resolves the fetch time a client hands in: none yet (MinValue) means now; the result is the UTC moment the page shows.</summary>
+        /// <summary>A first page is fetched now: fetchTime is set to that moment, which later pages of the list are shown as of; the result is it in UTC.</summary>
         public DateTime AsOf(ref DateTime fetchTime)
         {
-            if (fetchTime.Year < 2000)
-                fetchTime = Now();
+            fetchTime = Now();
             return ToUtc(fetchTime);
         }
 

@@ -1,10 +1,9 @@
 // Stand-in for the shared assembly Melretro.Newsfeed.Shared, written from the plug-in's callers.
 // The server's remoting interface. Its object URI is the interface's full name:
 // tcp://server:port/Melretro.Newsfeed.Shared.Interface.IPulseRemotingService.
-// Story lists page with cursors: cursorIds holds the ids of the stories the caller has not been
-// sent yet (null or empty on the first call); the server returns up to numStories stories, puts
-// the ids of up to numCursors further stories back into cursorIds, and sets fetchTime to the time
-// of the fetch. Each story carries at most maxComments of its newest comments (0: all).
+// Story lists page with cursors: a first-page call returns up to numStories stories, puts the ids
+// of up to numCursors stories of the list (the first page included) into cursorIds, and sets
+// fetchTime to the time of the fetch; later pages are fetched by id with GetStorySummaries. Each story carries at most maxComments of its newest comments (0: all).
 using System;
 using System.Collections.Generic;
 using System.Security.Principal;
@@ -96,11 +95,11 @@ namespace Melretro.Newsfeed.Shared.Interface
         /// <summary>Returns one page (all when page/pageSize are null) of directory entries of the type (null: all), whose names contain filter (null/empty: all); hasMorePages tells whether more follow. T: DefaultDirectoryObjectFactory.</summary>
         List<IDirectoryObject> GetDirectory<T>(int? userId, DirectoryType? type, string filter, int? page, int? pageSize, out bool hasMorePages);
 
-        /// <summary>As above, also filtered on whether userId follows the entries (null or None: all); totalCount is the number of matches.</summary>
-        List<IDirectoryObject> GetDirectory<T>(int? userId, DirectoryType? type, FollowFilter? follow, string filter, int? page, int? pageSize, out bool hasMorePages, out int totalCount);
+        /// <summary>As above, also filtered on whether userId follows the entries (null or None: all); totalPages is the number of pages.</summary>
+        List<IDirectoryObject> GetDirectory<T>(int? userId, DirectoryType? type, FollowFilter? follow, string filter, int? page, int? pageSize, out bool hasMorePages, out int totalPages);
 
-        /// <summary>As above, filtered on whether userId marked the entries as favourite (None: all); totalCount is the number of matches.</summary>
-        List<IDirectoryObject> GetDirectory<T>(int? userId, DirectoryType? type, FavoriteFilter favorite, string filter, int page, int pageSize, ref bool hasMorePages, ref int totalCount);
+        /// <summary>As above, filtered on whether userId marked the entries as favourite (None: all); totalPages is the number of pages.</summary>
+        List<IDirectoryObject> GetDirectory<T>(int? userId, DirectoryType? type, FavoriteFilter favorite, string filter, int page, int pageSize, ref bool hasMorePages, ref int totalPages);
 
         /// <summary>Returns the picture of the object (its default picture when it has none, and then sets isDefault).</summary>
         ImageData GetImage(int objectId, ref bool isDefault);
@@ -117,7 +116,7 @@ namespace Melretro.Newsfeed.Shared.Interface
         /// <summary>Returns the user's news: stories on walls of, and by, what the user follows, narrowed by the filter, newest activity first (cursor paging).</summary>
         List<Story> GetMostRecentNews(int userId, int numStories, int numCursors, int maxComments, MostRecentFilter filter, ref int[] cursorIds, ref DateTime fetchTime);
 
-        /// <summary>Returns the stories with these ids (storyIds), or the stories of these posts (postIds), with comments newer than fetchTime (null: all).</summary>
+        /// <summary>Returns the stories with these ids (storyIds), or the stories of these posts (postIds), with their comments as of fetchTime (null: now).</summary>
         List<Story> GetStorySummaries(int userId, int[] storyIds, int maxComments, int[] postIds, DateTime? fetchTime);
 
         /// <summary>Returns the stories with the most activity (comments, likes) first (cursor paging).</summary>
