@@ -1,5 +1,3 @@
-using System.Net;
-using System.Net.Sockets;
 using Melretro.Newsfeed.Plugins;
 using Melretro.Newsfeed.Plugins.Objects;
 using Melretro.Newsfeed.Plugins.Objects.Directory;
@@ -24,14 +22,6 @@ namespace Melretro.Newsfeed.Tests
             PulseModel.Default.ResetPulsePlatformConfiguration();
         }
 
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
 
         private static void AssertEmpty(PluginDirectory directory)
         {
@@ -62,7 +52,7 @@ namespace Melretro.Newsfeed.Tests
         [Fact]
         public void ConnectedButSignedOut_DirectoryIsEmptyAndControllerFindsNothing()
         {
-            PulseModel.Default.SetPulsePlatformConnectionInfo("127.0.0.1", FreePort());
+            PulseModel.Default.SetPulsePlatformConnectionInfo("127.0.0.1", ServerFixture.FreePort());
 
             AssertEmpty(PulseModel.Default.Directory);
             int id;
@@ -74,7 +64,7 @@ namespace Melretro.Newsfeed.Tests
         [Fact]
         public void SignedInButServerUnreachable_LookupsReturnNull()
         {
-            PulseModel.Default.SetPulsePlatformConnectionInfo("127.0.0.1", FreePort());
+            PulseModel.Default.SetPulsePlatformConnectionInfo("127.0.0.1", ServerFixture.FreePort());
             PulseModel.Default.SetCurrentUser(new User { Id = 7, Name = "ann@example.com" });
 
             AssertEmpty(PulseModel.Default.Directory);
@@ -84,7 +74,7 @@ namespace Melretro.Newsfeed.Tests
         [Fact]
         public void SignedIn_DirectoryFollowsAndFindsObjects()
         {
-            int port = FreePort();
+            int port = ServerFixture.FreePort();
             var settings = ServerSettings.Parse(new[] { "--port", port.ToString(), "--app", "1", "Console", @"CONSOLE\admin", "--server", "SQL01:Full" });
             using (var server = new NewsfeedServerHost(settings))
             {
@@ -120,7 +110,7 @@ namespace Melretro.Newsfeed.Tests
         [Fact]
         public void UserNameUpdate_IsSavedAndReplacesCurrentUser()
         {
-            int port = FreePort();
+            int port = ServerFixture.FreePort();
             var settings = ServerSettings.Parse(new[] { "--port", port.ToString(), "--app", "1", "Console", @"CONSOLE\admin" });
             using (var server = new NewsfeedServerHost(settings))
             {

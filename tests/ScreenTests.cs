@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using Melretro.Newsfeed.Plugins;
 using Melretro.Newsfeed.Plugins.UI;
@@ -41,14 +39,6 @@ namespace Melretro.Newsfeed.Tests
                 _server.Dispose();
         }
 
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
 
         private void StartServer(int port)
         {
@@ -60,7 +50,7 @@ namespace Melretro.Newsfeed.Tests
 
         private int Connect()
         {
-            int port = FreePort();
+            int port = ServerFixture.FreePort();
             StartServer(port);
             PulseController.Default.ConfigurePulsePlatformConnection("127.0.0.1", port);
             return port;
@@ -117,7 +107,7 @@ namespace Melretro.Newsfeed.Tests
         [Fact]
         public void LearnMore_ApplicationHandlerConfiguresServer_ShowsSignIn()
         {
-            int port = FreePort();
+            int port = ServerFixture.FreePort();
             StartServer(port);
             PulseController.Default.SetAppConfigurationInfo("Console", "Ask your administrator.", true,
                 (sender, e) => e.ServerInfo = new Plugins.Objects.PulseServerInfo("127.0.0.1", port));
@@ -143,7 +133,7 @@ namespace Melretro.Newsfeed.Tests
         [Fact]
         public void ServerDown_ShowsUnavailable_UntilServerAnswersAgain()
         {
-            int port = FreePort();
+            int port = ServerFixture.FreePort();
             PulseController.Default.ConfigurePulsePlatformConnection("127.0.0.1", port);
             PulseController.Default.Initialize(_container, null, false);
 
@@ -179,7 +169,7 @@ namespace Melretro.Newsfeed.Tests
         [Fact]
         public void SignIn_WithoutServer_ReportsConnectionFailure()
         {
-            PulseController.Default.ConfigurePulsePlatformConnection("127.0.0.1", FreePort());
+            PulseController.Default.ConfigurePulsePlatformConnection("127.0.0.1", ServerFixture.FreePort());
 
             Assert.Equal(SignInView.SignInResult.TestConnectionFailed, SignInView.CheckAccount("ann@example.com"));
         }
