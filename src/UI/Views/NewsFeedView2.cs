@@ -514,6 +514,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
                         querystring = req.RawUrl; // For debugging
                         if(req.QueryString.Count == 0)
                         {
+                            res.Close();
                             ResumeListening();
                             return;
                         }
