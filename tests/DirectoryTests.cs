@@ -127,6 +127,13 @@ namespace Melretro.Newsfeed.Tests
                 Assert.Equal("Leigh", model.CurrentUser.LastName);
                 var reloaded = (PulseUser)model.Directory.GetObject(user.Id, includeDetailProperties: true);
                 Assert.Equal("Anne Leigh", reloaded.FirstName + " " + reloaded.LastName);
+
+                // With the service gone the save's own error comes back, and the user stays usable.
+                server.Stop();
+                System.Exception error = Record.Exception(() => user.UpdateName("Ann", "Lee"));
+                Assert.NotNull(error);
+                Assert.IsNotType<System.NullReferenceException>(error);
+                Assert.Equal("ann@example.com", user.Name);
             }
         }
 

@@ -33,10 +33,6 @@ namespace Melretro.Newsfeed.Plugins.Objects.Directory
 		ServerList _followedServers = new ServerList();
 		DirectoryObjectList _followedUsers = new DirectoryObjectList();
 		DirectoryObjectList _followedApplications = new DirectoryObjectList();
-		/// <summary>
-		/// All registered servers, read on the first search by name.
-		/// </summary>
-		ServerList _servers;
 
 		private Directory(User user)
 		{
@@ -87,10 +83,6 @@ namespace Melretro.Newsfeed.Plugins.Objects.Directory
 			HashSet<int> followedIds = new HashSet<int>();
 			foreach (Following following in followings)
 				followedIds.Add(following.ObjectId);
-			lock (_lock)
-			{
-				_followedIds = followedIds;
-			}
 
 			ServerList servers = new ServerList();
 			DirectoryObjectList users = new DirectoryObjectList();
@@ -109,8 +101,11 @@ namespace Melretro.Newsfeed.Plugins.Objects.Directory
 					applications.Add(obj);
 			}
 
+			// The ids, the flags and the lists change together, so a refresh running at the same
+			// time on another thread cannot leave them describing different followings.
 			lock (_lock)
 			{
+				_followedIds = followedIds;
 				foreach (DirectoryObject obj in _objects.Values)
 					obj.Followed = _followedIds.Contains(obj.Id);
 				_followedServers = servers;
@@ -205,38 +200,23 @@ namespace Melretro.Newsfeed.Plugins.Objects.Directory
 		}
 
 		/// <summary>
-		/// Searches all registered servers by exact name. The list is read again when the name is
-		/// not in it, so a server registered since the last read is found.
+		/// Searches all registered servers by exact name, read from the service on every call, so a
+		/// server registered, renamed or removed since the last call is answered as it is now.
 		/// </summary>
 		public PulseServer GetServerByName(string name)
 		{
 			if (_user == null)
 				return null;
 
-			ServerList servers;
-			lock (_lock)
-			{
-				servers = _servers;
-			}
-			PulseServer server = (servers == null) ? null : servers.FindByName(name) as PulseServer;
-			if (server != null)
-				return server;
-
 			ICollection<Asset> assets = PulseModel.Default.GetAssets();
 			if (assets == null)
 				return null;
-			servers = new ServerList();
 			foreach (Asset asset in assets)
 			{
-				DirectoryObject obj = getCached(asset.Id) as PulseServer ?? store(asset);
-				if (obj != null)
-					servers.Add(obj);
+				if (asset.Name == name)
+					return getCached(asset.Id) as PulseServer ?? store(asset) as PulseServer;
 			}
-			lock (_lock)
-			{
-				_servers = servers;
-			}
-			return servers.FindByName(name) as PulseServer;
+			return null;
 		}
 
 		DirectoryObject getCached(int id)

@@ -1,14 +1,12 @@
 namespace Melretro.Newsfeed.Plugins.Objects.Directory
 {
-	partial class DirectoryObject
+	abstract partial class DirectoryObject
 	{
 		/// <summary>
-		/// Replaces the held object with the model's copy and fetches the image again. Users,
-		/// servers and applications override this to reload through their own model call.
+		/// Replaces the held object with the model's copy and fetches the image again. Every
+		/// object is a user, a server or an application, and each reloads through its own model
+		/// call.
 		/// </summary>
-		public virtual void RefreshDirectoryObject()
-		{
-			refreshDirectoryObject(PulseModel.Default.GetPulseObject(Id));
-		}
+		public abstract void RefreshDirectoryObject();
 	}
 }

@@ -21,11 +21,16 @@ namespace Melretro.Newsfeed.Plugins.Objects.Directory
 
 		/// <summary>
 		/// Reloading the signed-in user also replaces the model's CurrentUser, which tells the
-		/// account menu and the feed that the user's properties changed.
+		/// account menu and the feed that the user's properties changed. A failed reload (logged
+		/// by the model) keeps the copy held, so the object stays usable and an update that
+		/// failed still rethrows its own exception.
 		/// </summary>
 		public override void RefreshDirectoryObject()
 		{
-			_user = PulseModel.Default.GetPulseUser(_user.Id);
+			User user = PulseModel.Default.GetPulseUser(_user.Id);
+			if (user == null)
+				return;
+			_user = user;
 			refreshDirectoryObject(_user);
 		}
 
