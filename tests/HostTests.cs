@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using Host;
 using Melretro.Newsfeed.Plugins.UI;
+using Melretro.Newsfeed.Plugins.UI.Navigation;
 using Melretro.Newsfeed.Plugins.UI.Views;
 using Xunit;
 
@@ -18,7 +19,7 @@ namespace Melretro.Newsfeed.Tests
         }
 
         [Fact]
-        public void StartUpShowsSignInInBothPanelsAndSigningInShowsTheFeed()
+        public void StartUpShowsSignIn_SigningInShowsTheFeed_SigningOutShowsSignInAgain()
         {
             var settings = new HostSettings { Port = _server.Port, ApplicationId = ServerFixture.ApplicationId, ApplicationUser = ServerFixture.ApplicationUsername, LastAccountFile = System.IO.Path.GetTempFileName() };
             // Showing the window runs the host's start-up; closing it lets go of the controller.
@@ -36,6 +37,10 @@ namespace Melretro.Newsfeed.Tests
                 Assert.IsType<PulseSharedView>(form.ViewPanel.Controls[0]);
                 Assert.IsType<NewsFeedViewToday>(form.ActivityFeedPanel.Controls[0]);
                 Assert.Equal(user.Name, settings.LastAccount);
+
+                PulseController.Default.LogOut();
+                var pane = Assert.IsType<PromptNavigationPane>(form.NavigationPanel.Controls[0].Controls[0]);
+                Assert.False(pane.IsDisposed);
             }
             finally
             {

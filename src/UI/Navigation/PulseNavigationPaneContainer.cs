@@ -38,6 +38,8 @@ namespace Melretro.Newsfeed.Plugins.UI.Navigation
         private void PulseController_LoggedOut(object sender, EventArgs e)
         {
             InitializeViews();
+            // The sign-in view is already showing, so its pane is built again now.
+            ShowNavigationPaneForActiveView();
         }
 
         /// <summary>
