@@ -18,6 +18,7 @@ namespace Host
         private readonly ToolStripStatusLabel _status = new ToolStripStatusLabel();
         private readonly ToolStripTextBox _search = new ToolStripTextBox();
         private readonly HostSettings _settings;
+        private readonly ToolStripItem[] _signedInItems;
         private int _userId;
 
         public HostForm(HostSettings settings)
@@ -28,13 +29,19 @@ namespace Host
 
             var tools = new ToolStrip();
             tools.Items.Add("Refresh", null, (s, e) => { PulseController.Default.RefreshActiveView(); PulseController.Default.RefreshActivityFeed(); });
-            tools.Items.Add("Post", null, (s, e) => PulseController.Default.ShowPostDialog(this, _userId));
-            tools.Items.Add("Account Settings", null, (s, e) => PulseController.Default.ShowAccountSettingsView());
-            tools.Items.Add("Log Out", null, (s, e) => PulseController.Default.LogOut());
+            var post = tools.Items.Add("Post", null, (s, e) => PulseController.Default.ShowPostDialog(this, _userId));
+            var accountSettings = tools.Items.Add("Account Settings", null, (s, e) => PulseController.Default.ShowAccountSettingsView());
+            var logOut = tools.Items.Add("Log Out", null, (s, e) => PulseController.Default.LogOut());
             tools.Items.Add("Help", null, (s, e) => PulseController.Default.ShowHelp());
             tools.Items.Add(new ToolStripSeparator());
+            // Mono sizes an empty tool strip text box to nothing; the minimum keeps it usable.
+            _search.TextBox.MinimumSize = new Size(150, 0);
             tools.Items.Add(_search);
-            tools.Items.Add("Search", null, (s, e) => PulseController.Default.ShowNewsFeedSearchView(_search.Text));
+            var search = tools.Items.Add("Search", null, (s, e) => PulseController.Default.ShowNewsFeedSearchView(_search.Text));
+            // These need a signed-in user (the plug-in's account settings view reads it), so they
+            // are offered only while someone is signed in.
+            _signedInItems = new[] { post, accountSettings, logOut, _search, search };
+            EnableSignedInItems(false);
             var status = new StatusStrip();
             status.Items.Add(_status);
 
@@ -53,8 +60,6 @@ namespace Host
             controller.SetAppConfigurationInfo(_settings.ApplicationName,
                 "Enter the server and port of the Newsfeed service.", true, ConfigurePulse);
             controller.SetApplicationInfo(_settings.ApplicationId, _settings.ApplicationUser, false, true, true);
-            if (_settings.Port > 0)
-                controller.ConfigurePulsePlatformConnection(_settings.Server, _settings.Port);
 
             controller.LoggedIn += OnLoggedIn;
             controller.LoggedOut += OnLoggedOut;
@@ -64,6 +69,9 @@ namespace Host
             controller.AuthenticationChanged += OnAuthenticationChanged;
             controller.PulseConnectionChanged += OnPulseConnectionChanged;
             controller.AssetChanged += OnAssetChanged;
+            // Configured after the handlers are attached, so the status line hears of the connection.
+            if (_settings.Port > 0)
+                controller.ConfigurePulsePlatformConnection(_settings.Server, _settings.Port);
 
             controller.SetNavigationContainer(NavigationPanel);
             controller.Initialize(ViewPanel, _settings.LastAccount, false);
@@ -98,6 +106,12 @@ namespace Host
                 base.WndProc(ref m);
         }
 
+        private void EnableSignedInItems(bool signedIn)
+        {
+            foreach (var item in _signedInItems)
+                item.Enabled = signedIn;
+        }
+
         private void Status(string text)
         {
             _status.Text = text;
@@ -129,6 +143,7 @@ namespace Host
         private void OnAuthenticationChanged(object sender, AuthenticationChangedEventArgs e)
         {
             _userId = e.User == null ? 0 : e.User.Id;
+            EnableSignedInItems(e.User != null);
             Status(e.User == null ? "Signed out" : "Signed in: " + e.User.Name);
         }
 
@@ -158,10 +173,12 @@ namespace Host
             {
                 var server = new TextBox { Text = _settings.Server, Location = new Point(80, 12), Width = 200 };
                 var port = new TextBox { Text = _settings.Port > 0 ? _settings.Port.ToString() : "", Location = new Point(80, 42), Width = 80 };
-                var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(205, 80) };
+                var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(120, 80) };
+                var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(205, 80) };
                 form.Controls.AddRange(new Control[] { new Label { Text = "Server", Location = new Point(12, 15), Width = 60 }, server,
-                    new Label { Text = "Port", Location = new Point(12, 45), Width = 60 }, port, ok });
+                    new Label { Text = "Port", Location = new Point(12, 45), Width = 60 }, port, ok, cancel });
                 form.AcceptButton = ok;
+                form.CancelButton = cancel;
                 int portNumber;
                 if (form.ShowDialog(this) == DialogResult.OK && int.TryParse(port.Text, out portNumber))
                 {

@@ -63,6 +63,8 @@ namespace Melretro.Newsfeed.Plugins.UI.Dialogs
         {
             if (PostStatus())
             {
+                // The feed shows the new story at the top once it is loaded again.
+                PulseController.Default.RefreshActiveView();
                 DialogResult = DialogResult.OK;
                 Close();
             }
