@@ -115,7 +115,7 @@ namespace Infragistics.Win.Misc
         {
             base.OnPaint(pevent);
             if (!Focused || !ShowFocusRect || !base.ShowFocusCues) return;
-            var drawParams = new UIElementDrawParams(pevent.Graphics, Rectangle.Inflate(ClientRectangle, -3, -3));
+            var drawParams = new UIElementDrawParams(Rectangle.Inflate(ClientRectangle, -3, -3));
             IUIElementDrawFilter filter = DrawFilter;
             if (filter != null && (filter.GetPhasesToFilter(ref drawParams) & DrawPhase.BeforeDrawFocus) != 0
                 && filter.DrawElement(DrawPhase.BeforeDrawFocus, ref drawParams))
@@ -153,7 +153,7 @@ namespace Infragistics.Win.Misc
 
         public event CancelEventHandler DroppingDown;
 
-        public bool IsDroppedDown { get { return _popup != null && _popup.Visible; } }
+        private bool IsDroppedDown { get { return _popup != null && _popup.Visible; } }
 
         public void DropDown()
         {

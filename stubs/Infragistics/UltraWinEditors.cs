@@ -97,8 +97,7 @@ namespace Infragistics.Win.UltraWinEditors
                 }
                 if (image != null)
                 {
-                    int x = _appearance.ImageHAlign == HAlign.Right ? ClientSize.Width - image.Width - 2
-                          : _appearance.ImageHAlign == HAlign.Center ? (ClientSize.Width - image.Width) / 2 : 2;
+                    int x = _appearance.ImageHAlign == HAlign.Right ? ClientSize.Width - image.Width - 2 : 2;
                     g.DrawImage(image, x, (ClientSize.Height - image.Height) / 2, image.Width, image.Height);
                 }
             }

@@ -7,7 +7,7 @@ namespace Infragistics.Win
     public enum DefaultableBoolean { Default, True, False }
     public enum Alpha { Default, Transparent }
     public enum GradientStyle { None, Vertical }
-    public enum HAlign { Default, Left, Center, Right }
+    public enum HAlign { Default, Right }
     public enum UIElementButtonStyle { Default, Borderless, Button3D, Popup }
     public enum UIElementBorderStyle { Default, RoundedSolid }
 
@@ -47,13 +47,11 @@ namespace Infragistics.Win
     /// <summary>What a draw filter gets for the element being drawn.</summary>
     public struct UIElementDrawParams
     {
-        public UIElementDrawParams(Graphics graphics, Rectangle elementRect)
+        public UIElementDrawParams(Rectangle elementRect)
         {
-            Graphics = graphics;
             ElementRect = elementRect;
         }
 
-        public Graphics Graphics { get; }
         public Rectangle ElementRect { get; }
     }
 

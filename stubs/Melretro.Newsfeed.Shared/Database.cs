@@ -13,15 +13,7 @@ namespace Melretro.Newsfeed.Shared.Database
     [Serializable]
     public class DatabaseException : Exception
     {
-        public DatabaseException()
-        {
-        }
-
-        public DatabaseException(int number, string message) : this(number, message, null)
-        {
-        }
-
-        public DatabaseException(int number, string message, Exception inner) : base(message, inner)
+        public DatabaseException(int number, string message) : base(message)
         {
             Number = number;
         }

@@ -49,7 +49,7 @@ namespace Melretro.Newsfeed.Shared.Helpers
     /// </summary>
     public static class LinkHelper
     {
-        public const string Scheme = "newsfeed://";
+        private const string Scheme = "newsfeed://";
 
         public enum ActionType
         {

@@ -6,7 +6,7 @@ using System.Security.Principal;
 namespace Melretro.Newsfeed.Shared.Security
 {
     /// <summary>
-    /// The identity of a Windows account. Only its name and flags are kept, so it serialises across
+    /// The identity of a Windows account. Only its name and authentication are kept, so it serialises across
     /// the remoting boundary without the Windows token.
     /// </summary>
     [Serializable]
@@ -23,35 +23,25 @@ namespace Melretro.Newsfeed.Shared.Security
             Name = identity.Name;
             AuthenticationType = identity.AuthenticationType;
             IsAuthenticated = isAuthenticated;
-            IsWindowsUser = isWindowsUser;
-            IsTrusted = isTrusted;
         }
 
         public string Name { get; set; }
         public string AuthenticationType { get; set; }
         public bool IsAuthenticated { get; set; }
-        public bool IsWindowsUser { get; set; }
-        public bool IsTrusted { get; set; }
     }
 
     /// <summary>A principal over an SQLdmIdentity; it carries no roles.</summary>
     [Serializable]
     public class SQLdmPrincipal : IPrincipal
     {
-        public SQLdmPrincipal()
-        {
-        }
-
         public SQLdmPrincipal(SQLdmIdentity identity)
         {
             if (identity == null)
                 throw new ArgumentNullException("identity");
-            SQLdmIdentity = identity;
+            Identity = identity;
         }
 
-        public SQLdmIdentity SQLdmIdentity { get; set; }
-
-        public IIdentity Identity { get { return SQLdmIdentity; } }
+        public IIdentity Identity { get; private set; }
 
         public bool IsInRole(string role)
         {
