@@ -71,20 +71,26 @@ namespace Melretro.Newsfeed.Tests
             Assert.False(PulseController.Default.GetFollowing(1));
         }
 
+        /// <summary>Starts a server stand-in (server SQL01) on a free port, points the plug-in at it and signs Ann up as the current user.</summary>
+        private static NewsfeedServerHost StartServerWithAnn(out User ann)
+        {
+            int port = ServerFixture.FreePort();
+            var server = new NewsfeedServerHost(ServerSettings.Parse(new[] { "--port", port.ToString(), "--app", "1", "Console", @"CONSOLE\admin", "--server", "SQL01:Full" }));
+            server.Start(port);
+            PulseModel.Default.SetPulsePlatformConnectionInfo("127.0.0.1", port);
+            PulseModel.Default.SetApplicationInfo(1, @"CONSOLE\admin", false, true, true);
+            ann = PulseModel.Default.CreateUser("Ann", "Lee", "ann@example.com", "ann");
+            PulseModel.Default.SetCurrentUser(ann);
+            return server;
+        }
+
         [Fact]
         public void SignedIn_DirectoryFollowsAndFindsObjects()
         {
-            int port = ServerFixture.FreePort();
-            var settings = ServerSettings.Parse(new[] { "--port", port.ToString(), "--app", "1", "Console", @"CONSOLE\admin", "--server", "SQL01:Full" });
-            using (var server = new NewsfeedServerHost(settings))
+            User ann;
+            using (StartServerWithAnn(out ann))
             {
-                server.Start(port);
                 PulseModel model = PulseModel.Default;
-                model.SetPulsePlatformConnectionInfo("127.0.0.1", port);
-                model.SetApplicationInfo(1, @"CONSOLE\admin", false, true, true);
-                User ann = model.CreateUser("Ann", "Lee", "ann@example.com", "ann");
-                model.SetCurrentUser(ann);
-
                 int serverId;
                 Assert.True(PulseController.Default.GetPulseServerId("SQL01", out serverId));
                 Assert.False(PulseController.Default.GetFollowing(serverId));
@@ -98,28 +104,29 @@ namespace Melretro.Newsfeed.Tests
                 Assert.Equal(ann.Id, model.Directory.GetObjectByShortName("ann").Id);
                 Assert.Null(model.Directory.GetObject(9999));
                 Assert.Null(model.Directory.GetServerByName("SQL99"));
+                int missingId;
+                Assert.False(PulseController.Default.GetPulseServerId("SQL99", out missingId));
+                Assert.Equal(-1, missingId);
 
                 // A new sign-in builds a new directory that already holds the followings.
                 model.SetCurrentUser(null);
                 AssertEmpty(model.Directory);
                 model.SetCurrentUser(ann);
                 Assert.Single(model.Directory.FollowedServers);
+
+                PulseController.Default.SetFollowing(serverId, false);
+                Assert.False(PulseController.Default.GetFollowing(serverId));
+                Assert.Empty(model.Directory.FollowedServers);
             }
         }
 
         [Fact]
         public void UserNameUpdate_IsSavedAndReplacesCurrentUser()
         {
-            int port = ServerFixture.FreePort();
-            var settings = ServerSettings.Parse(new[] { "--port", port.ToString(), "--app", "1", "Console", @"CONSOLE\admin" });
-            using (var server = new NewsfeedServerHost(settings))
+            User ann;
+            using (NewsfeedServerHost server = StartServerWithAnn(out ann))
             {
-                server.Start(port);
                 PulseModel model = PulseModel.Default;
-                model.SetPulsePlatformConnectionInfo("127.0.0.1", port);
-                model.SetApplicationInfo(1, @"CONSOLE\admin", false, true, true);
-                model.SetCurrentUser(model.CreateUser("Ann", "Lee", "ann@example.com", "ann"));
-
                 PulseUser user = model.Directory.GetUser(model.CurrentUser.Id, true);
                 user.UpdateName("Anne", "Leigh");
 

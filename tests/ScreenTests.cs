@@ -153,6 +153,8 @@ namespace Melretro.Newsfeed.Tests
 
             Assert.Equal(SignInView.SignInResult.NoPulseAccount, SignInView.CheckAccount("nobody@example.com"));
             Assert.Contains("could not be found", SignInView.GetResultMessage(SignInView.SignInResult.NoPulseAccount));
+            Assert.False(PulseController.Default.LogIn("nobody@example.com", false));
+            Assert.Null(PulseModel.Default.CurrentUser);
         }
 
         [Fact]
@@ -219,6 +221,7 @@ namespace Melretro.Newsfeed.Tests
             Assert.Equal(SignInView.SignInResult.Success, SignInView.CheckAccount("ann@example.com"));
             Assert.True(PulseController.Default.LogIn("ann@example.com", true));
             Assert.Equal("ann@example.com", PulseModel.Default.CurrentUser.Name);
+            Assert.True(PulseController.Default.IsLoggedIn);
         }
 
         [Fact]

@@ -13,7 +13,7 @@ using Xunit;
 namespace Melretro.Newsfeed.Tests
 {
     /// <summary>
-    /// Connection, sign-up, sign-in, follows and settings, through PulseController and PulseModel
+    /// Connection, sign-up and settings, through PulseController and PulseModel
     /// against the news-feed server stand-in.
     /// </summary>
     [Collection("Server")]
@@ -53,18 +53,6 @@ namespace Melretro.Newsfeed.Tests
         }
 
         [Fact]
-        public void SignUp_ThenSignIn_KnownAccountBecomesTheCurrentUser()
-        {
-            User created = _server.SignUp("Ann", "Lee");
-            Assert.True(created.Id > 0);
-            Assert.Equal("Ann Lee", created.FullName);
-
-            Assert.True(PulseController.Default.LogIn(created.Name, false));
-            Assert.Equal(created.Id, PulseModel.Default.CurrentUser.Id);
-            Assert.True(PulseController.Default.IsLoggedIn);
-        }
-
-        [Fact]
         public void SignUp_TakenAddressOrProfileName_IsRefusedWithTheReason()
         {
             User created = _server.SignUp("Bea", "Ray");
@@ -73,31 +61,6 @@ namespace Melretro.Newsfeed.Tests
             Assert.Contains(created.Name.ToUpperInvariant(), e.InnerException.Message);
             e = Assert.Throws<Exception>(() => PulseModel.Default.CreateUser("Bo", "Ray", "unused@example.com", created.ShortName));
             Assert.Contains(created.ShortName, e.InnerException.Message);
-        }
-
-        [Fact]
-        public void SignIn_UnknownAccount_IsRefused()
-        {
-            Assert.False(PulseController.Default.LogIn("nobody@example.com", false));
-            Assert.Null(PulseModel.Default.CurrentUser);
-        }
-
-        [Fact]
-        public void FollowServer_ThroughTheController_IsStoredAndUndone()
-        {
-            Assert.True(PulseController.Default.LogIn(_server.SignUp("Cal", "Moe").Name, false));
-            int id;
-            Assert.True(PulseController.Default.GetPulseServerId("SQL01", out id));
-            Assert.False(PulseController.Default.GetFollowing(id));
-
-            PulseController.Default.SetFollowing(id, true);
-            Assert.True(PulseController.Default.GetFollowing(id));
-            Assert.Equal(1, PulseModel.Default.Directory.FollowedServers.Count);
-
-            PulseController.Default.SetFollowing(id, false);
-            Assert.False(PulseController.Default.GetFollowing(id));
-            Assert.False(PulseController.Default.GetPulseServerId("NOSUCHSERVER", out id));
-            Assert.Equal(-1, id);
         }
 
         [Fact]
