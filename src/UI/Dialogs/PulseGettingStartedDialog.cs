@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
-using System.Net.Mail;
 using System.Windows.Forms;
 
 using Melretro.Newsfeed.Plugins.Helpers;
@@ -64,7 +63,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Dialogs
                 ApplicationMessageBox.ShowInfo(this, "Please enter your first name, last name, email address and profile name.");
                 return false;
             }
-            if (!IsValidEmailAddress(emailAddress))
+            if (!SignInView.IsValidEmailAddress(emailAddress))
             {
                 ApplicationMessageBox.ShowInfo(this, "The specified email address is invalid. Please provide a valid email address.");
                 return false;
@@ -454,19 +453,6 @@ namespace Melretro.Newsfeed.Plugins.UI.Dialogs
             catch (Exception ex)
             {
                 Log.Error(ex);
-            }
-        }
-
-        private static bool IsValidEmailAddress(string emailAddress)
-        {
-            try
-            {
-                new MailAddress(emailAddress);
-                return true;
-            }
-            catch (FormatException)
-            {
-                return false;
             }
         }
 

@@ -211,7 +211,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
 
         #region Private Members
 
-        private static bool IsValidEmailAddress(string emailAddress)
+        internal static bool IsValidEmailAddress(string emailAddress)
         {
             // MailAddress rejects null and empty input with exceptions other than FormatException,
             // so those two cases are filtered out first.
