@@ -220,6 +220,22 @@ namespace Melretro.Newsfeed.Tests
         }
 
         [Fact]
+        public void FirstFeedAfterSignIn_OffersMore_WhileOneStoryIsLeft_AndMoreLoadsIt()
+        {
+            PulseController.Default.SetFollowing(_other.Id, true);
+            int[] posts = Enumerable.Range(1, 21).Select(i => Post(_other.Id, _other.Id, "Story " + i)).ToArray();
+
+            // The loading page's request ends in a script call that the view runs on its window's thread.
+            var loading = System.Threading.Tasks.Task.Run(() => Send("action=loadingpageloaddata"));
+            while (!loading.IsCompleted)
+                System.Windows.Forms.Application.DoEvents();
+            Assert.Equal(20, Ids(Get("action=gettopnews")).Length);
+            Assert.Equal("true", Get("action=hasmore").Element("HasMore").Value);
+            Assert.Equal(new[] { posts[0] }, Ids(Get("action=getmorenews&foruserid={0}", _me.Id)));
+            Assert.Equal("false", Get("action=hasmore").Element("HasMore").Value);
+        }
+
+        [Fact]
         public void SearchStories_FindsTextInPostsOrComments()
         {
             string word = "zebra" + _me.Id, commentWord = "okapi" + _me.Id;

@@ -56,7 +56,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
         private static int httpPort = httpPortDefault;
         private static long isPortSet = 0;
         // Declare Member Variables
-        private string BASEURL = BASEURLDEFAULT;
+        private string BASEURL = string.Format("http://localhost:{0}/", httpPort);
         private UTF8Encoding encoding;   // For UTF8 encoding of send data
         private HttpListener httplistener;    // Listener for HTTP request on port portnum
         private PulseModel model;             // The data model 
@@ -93,6 +93,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
         private bool hasHandledLoading = false;
         private bool hasPoppedCache = false;
         private List<Story> topNewsCache;
+        private int[] topNewsCacheCursors;
         private DateTime topNewsCacheTimestamp;
 
         private string helpTopic = "Start Help.htm";
@@ -1100,6 +1101,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
                 storyCursors = cursors;
                 topNewsCacheTimestamp = DateTime.Now;
                 topNewsCache = stories;
+                topNewsCacheCursors = cursors;
                 this.InvokeScript("LoadNewsFeed", "");
             }
             else
@@ -1811,6 +1813,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
             if(age.TotalSeconds <= 60 && !hasPoppedCache)
             {
                 stories = new List<Story>(topNewsCache);
+                storyCursors = topNewsCacheCursors;
                 hasPoppedCache = true;
             }
             else
@@ -2121,7 +2124,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
         private void HandleHasMore(HttpListenerRequest request, HttpListenerResponse response, ref byte[] buffer)
         {
             int cursorcount = storyCursors == null ? 0 : storyCursors.Length;
-            buffer = encoding.GetBytes(string.Format("{{ \"HasMore\":{0} }}", (storyCursor < (cursorcount - 1)).ToString().ToLower())); 
+            buffer = encoding.GetBytes(string.Format("{{ \"HasMore\":{0} }}", (storyCursor < cursorcount).ToString().ToLower())); 
             response.ContentType = "application/json";
         }
 
