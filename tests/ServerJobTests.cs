@@ -64,6 +64,20 @@ namespace Melretro.Newsfeed.Tests
         }
 
         [Fact]
+        public void InvitedAddress_OnceSignedUp_AndItsInviterFollowEachOther()
+        {
+            User ann = _server.SignUp("Ann", "Vale");
+            Assert.True(PulseController.Default.LogIn(ann.Name, false));
+            PulseModel.Default.SendPulseInvitation(new[] { "invited" + ann.Id + "@example.com" }, null);
+
+            User carl = PulseModel.Default.CreateUser("Carl", "Moss", "invited" + ann.Id + "@example.com", "invited" + ann.Id);
+            Assert.True(PulseController.Default.LogIn(carl.Name, false));
+            Assert.True(PulseController.Default.GetFollowing(ann.Id));
+            Assert.True(PulseController.Default.LogIn(ann.Name, false));
+            Assert.True(PulseController.Default.GetFollowing(carl.Id));
+        }
+
+        [Fact]
         public void NotificationSettings_NewAccountHasThemOn_ChangesRoundTrip()
         {
             User user = _server.SignUp("Dee", "Ann");

@@ -85,8 +85,15 @@ namespace Melretro.Newsfeed.Server
                 foreach (var property in typeof(NotificationConfig).GetProperties().Where(p => p.PropertyType == typeof(bool)))
                     property.SetValue(config, true);
                 s.Configs[added.Id] = config;
+                // Whoever invited this address and the new account follow each other.
                 foreach (Invitation invitation in s.Invitations.Where(i => string.Equals(i.Email, added.Name, StringComparison.OrdinalIgnoreCase)))
+                {
                     s.Notify(invitation.FromUserId, NotificationActivity.AcceptInvite, added.Id, added.Id);
+                    if (ServerState.ListOf(s.Follows, added.Id).Contains(invitation.FromUserId))
+                        continue;
+                    ServerState.ListOf(s.Follows, added.Id).Add(invitation.FromUserId);
+                    ServerState.ListOf(s.Follows, invitation.FromUserId).Add(added.Id);
+                }
                 return ServerState.Copy(added);
             });
         }
