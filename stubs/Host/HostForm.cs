@@ -4,6 +4,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Melretro.Newsfeed.Plugins.Objects;
 using Melretro.Newsfeed.Plugins.UI;
@@ -74,8 +75,11 @@ namespace Host
                 controller.ConfigurePulsePlatformConnection(_settings.Server, _settings.Port);
 
             controller.SetNavigationContainer(NavigationPanel);
-            controller.Initialize(ViewPanel, _settings.LastAccount, false);
-            controller.IntializeActivityFeed(ActivityFeedPanel, _settings.LastAccount, false);
+            controller.Initialize(ViewPanel, _settings.LastAccount, _settings.KeepLoggedIn);
+            controller.IntializeActivityFeed(ActivityFeedPanel, _settings.LastAccount, _settings.KeepLoggedIn);
+            // Someone who chose "Keep me logged in" is signed in again at start.
+            if (_settings.KeepLoggedIn)
+                controller.LogIn(_settings.LastAccount, true);
             PulseController.StartClipboardListener(this);
         }
 
@@ -119,12 +123,14 @@ namespace Host
 
         private void OnLoggedIn(object sender, LoggedInEventArgs e)
         {
-            _settings.SaveLastAccount(e.User.Name);
+            _settings.SaveLastAccount(e.User.Name, PulseController.Default.KeepUserLoggedIn);
             Status("Logged in as " + e.User.Name);
         }
 
         private void OnLoggedOut(object sender, EventArgs e)
         {
+            if (_settings.LastAccount != null)
+                _settings.SaveLastAccount(_settings.LastAccount, false);
             Status("Logged out");
         }
 
@@ -190,7 +196,7 @@ namespace Host
         }
     }
 
-    /// <summary>The host's settings: command line, plus the last account remembered in a file.</summary>
+    /// <summary>The host's settings: command line, plus the last account and whether to keep it signed in, remembered in a file.</summary>
     public class HostSettings
     {
         public string Server = "127.0.0.1";
@@ -203,12 +209,18 @@ namespace Host
 
         public string LastAccount
         {
-            get { return File.Exists(LastAccountFile) ? File.ReadAllText(LastAccountFile).Trim() : null; }
+            get { return File.Exists(LastAccountFile) ? File.ReadAllLines(LastAccountFile).FirstOrDefault() : null; }
         }
 
-        public void SaveLastAccount(string account)
+        /// <summary>The second line of the file: the last account chose "Keep me logged in".</summary>
+        public bool KeepLoggedIn
         {
-            File.WriteAllText(LastAccountFile, account);
+            get { return File.Exists(LastAccountFile) && File.ReadAllLines(LastAccountFile).Skip(1).FirstOrDefault() == bool.TrueString; }
+        }
+
+        public void SaveLastAccount(string account, bool keepLoggedIn)
+        {
+            File.WriteAllLines(LastAccountFile, new[] { account, keepLoggedIn.ToString() });
         }
 
         public static HostSettings Parse(string[] args)
