@@ -75,11 +75,13 @@ namespace Host
                 controller.ConfigurePulsePlatformConnection(_settings.Server, _settings.Port);
 
             controller.SetNavigationContainer(NavigationPanel);
-            controller.Initialize(ViewPanel, _settings.LastAccount, _settings.KeepLoggedIn);
-            controller.IntializeActivityFeed(ActivityFeedPanel, _settings.LastAccount, _settings.KeepLoggedIn);
+            string lastAccount = _settings.LastAccount;
+            bool keepLoggedIn = _settings.KeepLoggedIn;
+            controller.Initialize(ViewPanel, lastAccount, keepLoggedIn);
+            controller.IntializeActivityFeed(ActivityFeedPanel, lastAccount, keepLoggedIn);
             // Someone who chose "Keep me logged in" is signed in again at start.
-            if (_settings.KeepLoggedIn)
-                controller.LogIn(_settings.LastAccount, true);
+            if (keepLoggedIn)
+                controller.LogIn(lastAccount, true);
             PulseController.StartClipboardListener(this);
         }
 
@@ -129,8 +131,9 @@ namespace Host
 
         private void OnLoggedOut(object sender, EventArgs e)
         {
-            if (_settings.LastAccount != null)
-                _settings.SaveLastAccount(_settings.LastAccount, false);
+            string lastAccount = _settings.LastAccount;
+            if (lastAccount != null)
+                _settings.SaveLastAccount(lastAccount, false);
             Status("Logged out");
         }
 

@@ -86,12 +86,13 @@ namespace Melretro.Newsfeed.Server
                     property.SetValue(config, true);
                 s.Configs[added.Id] = config;
                 // Whoever invited this address and the new account follow each other.
+                List<int> follows = ServerState.ListOf(s.Follows, added.Id);
                 foreach (Invitation invitation in s.Invitations.Where(i => string.Equals(i.Email, added.Name, StringComparison.OrdinalIgnoreCase)))
                 {
                     s.Notify(invitation.FromUserId, NotificationActivity.AcceptInvite, added.Id, added.Id);
-                    if (ServerState.ListOf(s.Follows, added.Id).Contains(invitation.FromUserId))
+                    if (follows.Contains(invitation.FromUserId))
                         continue;
-                    ServerState.ListOf(s.Follows, added.Id).Add(invitation.FromUserId);
+                    follows.Add(invitation.FromUserId);
                     ServerState.ListOf(s.Follows, invitation.FromUserId).Add(added.Id);
                 }
                 return ServerState.Copy(added);
