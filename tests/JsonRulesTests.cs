@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Globalization;
+using System.Threading;
 using Melretro.Newsfeed.Plugins.UI.Views;
 using Melretro.Newsfeed.Shared.DataModel;
 using Xunit;
@@ -37,6 +39,24 @@ namespace Melretro.Newsfeed.Tests
             Assert.Contains("DoAppAction('0','9','ShowServer','SQL01-data')", json);
             Assert.Contains("\"LikesThis\":0", json);
             Assert.Contains("\"LikesText\":\"\"", json);
+        }
+
+        [Fact]
+        public void JsonObject_WritesNullAsNull_AndNumbersWithAPointWhateverTheCulture()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var json = new JsonObject();
+                json["Ratio"] = 0.5;
+                json["Title"] = null;
+                Assert.Equal("{ \"Ratio\":0.5,\"Title\":null }", json.ToJsonString());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Melretro.Newsfeed.Plugins;
 using Melretro.Newsfeed.Plugins.UI;
+using Melretro.Newsfeed.Plugins.UI.Controls;
 using Melretro.Newsfeed.Plugins.UI.Controls.GettingStarted;
 using Melretro.Newsfeed.Plugins.UI.Dialogs;
 using Melretro.Newsfeed.Plugins.UI.Views;
@@ -222,6 +223,46 @@ namespace Melretro.Newsfeed.Tests
             Assert.True(PulseController.Default.LogIn("ann@example.com", true));
             Assert.Equal("ann@example.com", PulseModel.Default.CurrentUser.Name);
             Assert.True(PulseController.Default.IsLoggedIn);
+        }
+
+        [Fact]
+        public void StoryLinkSentThroughTheClipboard_IsTakenUp_AndAsksForSignInToShowTheStory()
+        {
+            Connect();
+            PulseController.Default.Initialize(_container, null, false);
+
+            Assert.True(PulseController.SendClipboardMessage("newsfeed://127.0.0.1/ViewStory/5"));
+            Assert.True(PulseController.HandleClipboardMessage(Message.Create(IntPtr.Zero, 0x308, IntPtr.Zero, IntPtr.Zero)));
+            Assert.IsType<SignInView>(PulseController.Default.ActiveView);
+        }
+
+        [Fact]
+        public void AccountSettings_SwitchingToNotifications_DisposesTheGeneralSettings()
+        {
+            Connect();
+            SignUp("ann@example.com", "ann");
+            PulseController.Default.Initialize(_container, null, false);
+
+            PulseController.Default.ShowAccountSettingsView(AccountSettingsViewType.General);
+            var general = Find<AccountSettings>(_container);
+            PulseController.Default.ShowAccountSettingsView(AccountSettingsViewType.Notifications);
+
+            Assert.True(general.IsDisposed);
+            Assert.NotNull(Find<NotificationSettings>(_container));
+        }
+
+        [Fact]
+        public void NavigationContainer_OnceItsPanelIsDisposed_NoLongerFollowsTheScreens()
+        {
+            Connect();
+            var panel = new Panel();
+            PulseController.Default.SetNavigationContainer(panel);
+            Control container = panel.Controls[0];
+            PulseController.Default.Initialize(_container, null, false);
+            panel.Dispose();
+
+            PulseController.Default.Initialize(_container, null, false);
+            Assert.Empty(container.Controls);
         }
 
         [Fact]

@@ -512,7 +512,13 @@ namespace Melretro.Newsfeed.Plugins.UI
                 case PulseViewType.NewsFeed:
                     ShowNewsFeedView();
                     break;
-                
+                case PulseViewType.Search:
+                case PulseViewType.Profile:
+                case PulseViewType.EditFollowing:
+                case PulseViewType.StoryDetails:
+                case PulseViewType.AccountSettings:
+                    ShowSharedView(viewType, argument);
+                    break;
             }
 
             // Only a non-PulseUnavailable result clears the flag. The unavailable view sets the
@@ -654,7 +660,9 @@ namespace Melretro.Newsfeed.Plugins.UI
         /// </summary>
         public void ShowHelp()
         {
-            if (_activeView == _pulseSharedView)
+            if (_activeView == null)
+                ApplicationHelper.ShowHelpTopic("Start Help.htm");
+            else if (_activeView == _pulseSharedView)
                 _pulseSharedView.ShowHelp();
             else if (_activeView == _signInView)
                 _signInView.ShowHelp();
@@ -711,7 +719,7 @@ namespace Melretro.Newsfeed.Plugins.UI
         public void RefreshActivityFeed(bool isBackgroundRefresh)
         {            
             if (PulseModel.Default.CurrentUser != null && _activityFeedView != null)
-                _activityFeedView.RefreshView(false);
+                _activityFeedView.RefreshView(isBackgroundRefresh);
         }
 
         public void RefreshActiveView()
@@ -827,8 +835,8 @@ namespace Melretro.Newsfeed.Plugins.UI
 
         public void ShowPostDialog(IWin32Window owner, int objectId)
         {
-            var dialog = new PostStatusDialog(objectId);
-            dialog.ShowDialog(owner);
+            using (var dialog = new PostStatusDialog(objectId))
+                dialog.ShowDialog(owner);
         }
 
         /// <summary>
@@ -894,7 +902,7 @@ namespace Melretro.Newsfeed.Plugins.UI
             {
                 try
                 {
-                    ClipboardHelper.SetClipboardData(message);
+                    return ClipboardHelper.SetClipboardData(message);
                 }
                 catch (Exception ex)
                 {

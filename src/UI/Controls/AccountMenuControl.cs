@@ -119,8 +119,9 @@ namespace Melretro.Newsfeed.Plugins.UI.Controls
 
     private void _loadProfilePictureWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
-      // Cancelled is only true when DoWork sets e.Cancel.
-      if (e.Cancelled)
+      // Cancelled is only true when DoWork sets e.Cancel. A replaced worker was told to cancel,
+      // so its late result is dropped and cannot overwrite the newer picture.
+      if (e.Cancelled || ((BackgroundWorker)sender).CancellationPending)
         return;
       // A null or non-Image result leaves the current picture as it is.
       if (e.Result is Image)

@@ -160,8 +160,9 @@ namespace Melretro.Newsfeed.Plugins.UI.Dialogs
         private void _sendWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // A cancel only comes from FormClosing, so the dialog is already closing and no
-            // control or DialogResult is updated.
-            if (e.Cancelled)
+            // control or DialogResult is updated. A send that failed after the close was asked
+            // for is dropped too: it never reaches e.Cancel.
+            if (e.Cancelled || _sendWorker.CancellationPending)
                 return;
 
             _sendProgressControl.Visible = _sendProgressControl.Active = false;

@@ -83,6 +83,13 @@ namespace Melretro.Newsfeed.Plugins.UI.Navigation
 
         private void Reload()
         {
+            // Controller events may arrive off the UI thread; the browser is navigated on its own,
+            // without holding up the caller (the feed's listener thread may hold its locks).
+            if (InvokeRequired)
+            {
+                BeginInvoke(new MethodInvoker(Reload));
+                return;
+            }
             // cb is the millisecond part of the time of day (0–999); at 12:00:05.250 it is 250. It
             // makes each URL differ so a cached page is not reused, but two reloads can still get
             // the same value.

@@ -13,6 +13,10 @@ namespace Melretro.Newsfeed.Plugins.UI.Navigation
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            // The controller outlives this container, so its handlers are detached here.
+            PulseController.Default.ActiveViewChanged -= PulseController_ActiveViewChanged;
+            PulseController.Default.LoggedOut -= PulseController_LoggedOut;
+            PulseController.Default.PulseConnectionChanged -= PulseController_PulseConnectionChanged;
             if (disposing && (components != null))
             {
                 components.Dispose();

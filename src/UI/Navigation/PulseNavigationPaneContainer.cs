@@ -48,6 +48,8 @@ namespace Melretro.Newsfeed.Plugins.UI.Navigation
         /// </summary>
         private void InitializeViews()
         {
+            // Nothing keeps pointing at a pane that is disposed below.
+            _activeNavigationPane = null;
             if (_promptNavigationPane != null)
             {
                 _promptNavigationPane.Dispose();

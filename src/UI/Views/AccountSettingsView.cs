@@ -66,6 +66,9 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
                 // Layout is suspended so that removing the old control and docking the new one are
                 // laid out once. The container holds at most one settings control.
                 _settingsContainer.SuspendLayout();
+                // The settings control being replaced is disposed, so handles don't pile up.
+                foreach (Control settingsControl in new System.Collections.ArrayList(_settingsContainer.Controls))
+                    settingsControl.Dispose();
                 _settingsContainer.Controls.Clear();
 
                 switch ((AccountSettingsViewType)argument)

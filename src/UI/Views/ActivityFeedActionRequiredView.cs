@@ -115,8 +115,8 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
 
         private void _signInWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // ignore when canceled
-            if (e.Cancelled) return;
+            // ignore when canceled; a replaced run was told to cancel, and its result is dropped
+            if (e.Cancelled || ((BackgroundWorker)sender).CancellationPending) return;
 
             // handle error
             if (e.Error != null)

@@ -88,9 +88,11 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
                 
                 else if (val is bool)
                     items.Add(string.Format("\"{0}\":{1}", name, BoolToJson((bool)val)));
+                else if (val == null)
+                    items.Add(string.Format("\"{0}\":null", name));
                 else
-                    // everything else too
-                    items.Add(string.Format("\"{0}\":{1}", name, val));
+                    // everything else too, numbers in the invariant culture (a decimal point, not a comma)
+                    items.Add(string.Format(System.Globalization.CultureInfo.InvariantCulture, "\"{0}\":{1}", name, val));
             }
 
             return string.Format("{{ {0} }}", string.Join(",", items.ToArray()));

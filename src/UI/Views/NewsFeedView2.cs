@@ -338,7 +338,6 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
                 this.Invoke(new MessageDelegate(ShowMessage), new object[]{ message });
                 return;
             }
-            lastQueryString = message;
             ApplicationMessageBox.ShowMessage(this.ParentForm, message);
             System.Threading.Interlocked.Exchange(ref showingMessage, 0); // the user closed the message for sure
         }
@@ -370,7 +369,6 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
                 this.Invoke(new ErrorMessageDelegate(ShowErrorMessage), new object[]{ message, ex });
                 return;
             }
-            lastQueryString = message;
             ApplicationMessageBox.ShowError(this.ParentForm, message, ex);
             System.Threading.Interlocked.Exchange(ref showingMessage, 0); // the user closed the message for sure
         }
@@ -1389,8 +1387,8 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
             jsinit.Append(string.Format("currentUserId = {0};", currentUser.Id));
             jsinit.Append(string.Format("currentImageId = {0};", (currentUser as DirectoryObjectBase).ImageId));
             jsinit.Append(string.Format("searchterm = \"{0}\";", StoryUtility.EscapeJson(lastSearchTerm)));
-            jsinit.Append(string.Format("state = \"{0}\";", searchNavState));
-            jsinit.Append(string.Format("type = \"{0}\";", searchNavState));
+            jsinit.Append(string.Format("state = \"{0}\";", StoryUtility.EscapeJson(searchNavState)));
+            jsinit.Append(string.Format("type = \"{0}\";", StoryUtility.EscapeJson(searchNavState)));
             html = html.Replace(JQUERYBLOCK, string.Format("<script>{0}</script>", Properties.Resources.jquery));
             html = html.Replace(JSINITBLOCK, jsinit.ToString());
             buffer = encoding.GetBytes(html);
@@ -1426,7 +1424,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
             helpTopic = "Search Stories.htm";
             jsinit.Append(string.Format("currentUserId = {0};", currentUser.Id));
             jsinit.Append(string.Format("currentImageId = {0};", (currentUser as DirectoryObjectBase).ImageId));
-            jsinit.Append(string.Format("searchtype = \"{0}\";", searchNavState));
+            jsinit.Append(string.Format("searchtype = \"{0}\";", StoryUtility.EscapeJson(searchNavState)));
             jsinit.Append(string.Format("searchterm = \"{0}\";", StoryUtility.EscapeJson(term)));
             html = html.Replace(JSINITBLOCK, jsinit.ToString());
             buffer = encoding.GetBytes(html);
@@ -2467,6 +2465,11 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
         {
             lock(imageuploadlock)
             {
+                // The previous choice is released, so its file is no longer locked.
+                if(imageToUpload != null)
+                {
+                    imageToUpload.Dispose();
+                }
                 imageToUpload = null;
                 browsingForImage = 1;
 

@@ -53,6 +53,13 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
             {
                 System.Threading.Thread.Sleep(100);
             }
+            // A sign-in may be raised off the UI thread; the browser is then navigated on its own
+            // thread, without holding up the thread that raised it.
+            if (InvokeRequired)
+            {
+                BeginInvoke(new MethodInvoker(Reload));
+                return;
+            }
             // cb is the millisecond part of the current time (0–999), so repeated loads usually
             // differ in URL.
             webBrowser1.Navigate(string.Format("{0}?action={1}&data={2}&cb={3}", baseurl, currentAction, currentData, DateTime.Now.TimeOfDay.Milliseconds));

@@ -92,10 +92,10 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
                 case NotificationActivity.CommentFollowing:
                 case NotificationActivity.CommentRelated:
                 case NotificationActivity.CommentObjectFollower:
-                case NotificationActivity.LikeMultiple:
                     image = "Comment16";
                     break;
                 case NotificationActivity.LikeDirect:
+                case NotificationActivity.LikeMultiple:
                     image = "Like16";
                     break;
                 case NotificationActivity.MentionDirect:

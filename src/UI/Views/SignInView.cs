@@ -156,8 +156,8 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
         {
             _logInButton.Enabled = true;
 
-            // ignore when canceled
-            if (e.Cancelled) return;
+            // ignore when canceled; a replaced run was told to cancel, and its result is dropped
+            if (e.Cancelled || ((BackgroundWorker)sender).CancellationPending) return;
 
             if (e.Error != null)
             {

@@ -384,9 +384,9 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
             {
                 if (data[i] != currentUserId)
                 {
-                    builder.Append(data[i]);
-                    if (i < data.Length - 1)
+                    if (builder.Length > 0)
                         builder.Append(",");
+                    builder.Append(data[i]);
                 }
             }
 
