@@ -882,6 +882,8 @@ namespace Melretro.Newsfeed.Plugins
                 lock (permissionsLock)
                 {
                     _userPermissions.Clear();
+                    // Expired as well, so the next read fetches the permissions anew.
+                    permissionsExpire = DateTime.MinValue;
                 }
             }
             
@@ -1231,11 +1233,9 @@ namespace Melretro.Newsfeed.Plugins
             // Null or empty data gives a null image and not an exception.
             if (bytes != null && bytes.Length > 0)
             {
-                using (var ms = new System.IO.MemoryStream())
-                {
-                    ms.Write(bytes, 0, bytes.Length);
-                    image = Image.FromStream(ms);
-                }
+                // The image reads from its stream for as long as it lives, so the stream starts at
+                // the data's beginning and is not disposed.
+                image = Image.FromStream(new System.IO.MemoryStream(bytes));
             }
             return image;
         }

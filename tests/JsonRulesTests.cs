@@ -1,13 +1,15 @@
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Threading;
+using Melretro.Newsfeed.Plugins.Helpers;
 using Melretro.Newsfeed.Plugins.UI.Views;
 using Melretro.Newsfeed.Shared.DataModel;
 using Xunit;
 
 namespace Melretro.Newsfeed.Tests
 {
-    /// <summary>The rules that turn stories and directory data into the JSON the feed pages read.</summary>
+    /// <summary>The rules that turn stories, directory data and activity text into the JSON and links the feed pages read.</summary>
     public class JsonRulesTests
     {
         private static StoryComment Comment(string text, params int[] likes)
@@ -57,6 +59,18 @@ namespace Melretro.Newsfeed.Tests
             {
                 Thread.CurrentThread.CurrentCulture = culture;
             }
+        }
+
+        [Fact]
+        public void ActivityText_EveryMarkupIsItsOwnLink_AtItsPlaceInTheDisplayText()
+        {
+            ActivityTextData twice = ActivityHelper.ProcessText("@[7:Ann] and @[7:Ann]");
+            Assert.Equal("Ann and Ann", twice.DisplayText);
+            Assert.Equal(new[] { 0, 8 }, twice.LinkValues.Select(link => link.Begin));
+
+            ActivityTextData nested = ActivityHelper.ProcessText("See @[Disk:SQL01 on @[7:Ann]] now");
+            Assert.Equal("See SQL01 on Ann now", nested.DisplayText);
+            Assert.Equal(new[] { "Ann", "SQL01 on Ann" }, nested.LinkValues.Select(nested.GetLinkText));
         }
 
         [Fact]

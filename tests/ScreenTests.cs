@@ -223,6 +223,8 @@ namespace Melretro.Newsfeed.Tests
             Assert.True(PulseController.Default.LogIn("ann@example.com", true));
             Assert.Equal("ann@example.com", PulseModel.Default.CurrentUser.Name);
             Assert.True(PulseController.Default.IsLoggedIn);
+            // Signed in again within the permissions' minute, the account still sees its server.
+            Assert.True(PulseModel.Default.IsUserAuthorizedForAsset(PulseModel.Default.GetAssets().Single().Id));
         }
 
         [Fact]

@@ -42,8 +42,8 @@ namespace Melretro.Newsfeed.Plugins.Helpers
 			string displayText = text;
 			List<ActivityLinkValue> linkValues = new List<ActivityLinkValue>();
 
-			// A null text or markup without ':' stops parsing; links handled so far are kept and
-			// the rest stays as raw markup.
+			// A null text, markup without ':' or without a closing ']' stops parsing; links handled
+			// so far are kept and the rest stays as raw markup.
 			try
 			{
 				// Each pass replaces one markup with its text and records where that text now
@@ -62,9 +62,17 @@ namespace Melretro.Newsfeed.Plugins.Helpers
 						// A limit of 2 keeps any further ':' inside the display text; markup with
 						// no ':' throws on the next line.
 						string[] link_id_url = intermediate.Split(new char[] { _const_linkSep }, 2);
-						displayText = displayText.Replace(_const_linkBegin + intermediate + _const_linkEnd, link_id_url[1]);
+						// Only this markup is replaced; the same markup later in the text is a link of
+						// its own. Markup with no closing "]" throws here and ends the parsing.
+						displayText = displayText.Remove(nextstart, _const_linkBegin.Length + intermediate.Length + _const_linkEnd.Length).Insert(nextstart, link_id_url[1]);
+						// Links already found inside this markup's text move back by the "@[id:" removed.
+						for (int i = 0; i < linkValues.Count; i++)
+						{
+							if (linkValues[i].Begin > nextstart)
+								linkValues[i] = new ActivityLinkValue(linkValues[i].Begin - (_const_linkBegin.Length + link_id_url[0].Length + 1), linkValues[i].Length, Convert.ToString(linkValues[i].LinkObject));
+						}
 						linkValues.Add(new ActivityLinkValue(nextstart, link_id_url[1].Length, link_id_url[0]));
-						// Restarting is needed because Replace shortened the text and shifted
+						// Restarting is needed because the replacement shortened the text and shifted
 						// every later offset.
 						nextstart = displayText.IndexOf(_const_linkBegin); // start again at the beginning
 					}

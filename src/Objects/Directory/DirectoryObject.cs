@@ -117,10 +117,14 @@ namespace Melretro.Newsfeed.Plugins.Objects.Directory
 			catch (Exception exc)
 			{
 				Log.Error(String.Format("Error setting image for {0}.", _object.Name), exc);
+				// The caller hears that the image was not saved.
+				throw;
 			}
-
-			// Runs even after a failed save so the cached object and image match the server.
-			RefreshDirectoryObject();
+			finally
+			{
+				// Runs even after a failed save so the cached object and image match the server.
+				RefreshDirectoryObject();
+			}
 		}
 
 		protected void loadImage()
@@ -138,19 +142,18 @@ namespace Melretro.Newsfeed.Plugins.Objects.Directory
 
 				if (imageData.Data.Length > 0)
 				{
-					using (MemoryStream stream = new MemoryStream())
+					// The image reads from its stream for as long as it lives, so the stream starts at
+					// the data's beginning and is not disposed.
+					MemoryStream stream = new MemoryStream(imageData.Data);
+					if (stream.Length > 0)
 					{
-						stream.Write(imageData.Data, 0, imageData.Data.Length);
-						if (stream.Length > 0)
-						{
-							_image = Image.FromStream(stream);
-							_imageType = imageData.ImageType;
-							_imageLoaded = DateTime.Now;
-						}
-						else
-						{
-							Log.InfoFormat("The requested image stream for {0} was empty.", _object.Name);
-						}
+						_image = Image.FromStream(stream);
+						_imageType = imageData.ImageType;
+						_imageLoaded = DateTime.Now;
+					}
+					else
+					{
+						Log.InfoFormat("The requested image stream for {0} was empty.", _object.Name);
 					}
 				}
 			}
