@@ -3201,13 +3201,12 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
 
                     if(data != null)
                     {
-                        using(MemoryStream mem = new MemoryStream())
+                        // The image reads from its stream for as long as it lives, so the stream
+                        // starts at the data's beginning and is not disposed.
+                        MemoryStream mem = new MemoryStream(data.Data);
+                        if(mem.Length > 0)
                         {
-                            mem.Write(data.Data, 0, data.Data.Length);
-                            if(mem.Length > 0)
-                            {
-                                return Image.FromStream(mem);
-                            }
+                            return Image.FromStream(mem);
                         }
                     }
                     // no images found, return blank image 
