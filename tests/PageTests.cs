@@ -55,9 +55,7 @@ namespace Melretro.Newsfeed.Tests
         public void SearchPages_CarryTheChosenSearchTypeAsOneScriptString()
         {
             // Choosing a type navigates the feed view, which runs on its window's thread.
-            var chosen = System.Threading.Tasks.Task.Run(() => NewsFeedActionTests.Send("action=loadnewsfeedsearchbytype&searchtype={0}&data=disk", System.Uri.EscapeDataString("people\";x=\"")));
-            while (!chosen.IsCompleted)
-                System.Windows.Forms.Application.DoEvents();
+            NewsFeedActionTests.SendPumpingMessages("action=loadnewsfeedsearchbytype&searchtype={0}&data=disk", System.Uri.EscapeDataString("people\";x=\""));
 
             Assert.Contains("searchtype = \"people\\\";x=\\\"\";", Page("action=loadnewsfeedsearch&data=disk"));
             Assert.Contains("type = \"people\\\";x=\\\"\";", Page("action=loadnavpanesearch"));

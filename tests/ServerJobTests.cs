@@ -127,6 +127,14 @@ namespace Melretro.Newsfeed.Tests
                 return client.DownloadData(string.Format("http://localhost:{0}/?{1}", NewsFeedView2.HttpPort, string.Format(format, args)));
         }
 
+        /// <summary>Sends a request whose handling ends in a call that the view runs on its window's thread, pumping that thread meanwhile.</summary>
+        internal static void SendPumpingMessages(string format, params object[] args)
+        {
+            var sent = System.Threading.Tasks.Task.Run(() => Send(format, args));
+            while (!sent.IsCompleted)
+                System.Windows.Forms.Application.DoEvents();
+        }
+
         private static XElement Get(string format, params object[] args)
         {
             using (XmlDictionaryReader reader = JsonReaderWriterFactory.CreateJsonReader(Send(format, args), XmlDictionaryReaderQuotas.Max))
@@ -240,9 +248,7 @@ namespace Melretro.Newsfeed.Tests
             int[] posts = Enumerable.Range(1, 21).Select(i => Post(_other.Id, _other.Id, "Story " + i)).ToArray();
 
             // The loading page's request ends in a script call that the view runs on its window's thread.
-            var loading = System.Threading.Tasks.Task.Run(() => Send("action=loadingpageloaddata"));
-            while (!loading.IsCompleted)
-                System.Windows.Forms.Application.DoEvents();
+            SendPumpingMessages("action=loadingpageloaddata");
             Assert.Equal(20, Ids(Get("action=gettopnews")).Length);
             Assert.Equal("true", Get("action=hasmore").Element("HasMore").Value);
             Assert.Equal(new[] { posts[0] }, Ids(Get("action=getmorenews&foruserid={0}", _me.Id)));
