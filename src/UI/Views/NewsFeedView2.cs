@@ -70,10 +70,10 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
 
         // Since each story is sent over as a separate JSON message, keep a cache of existing post/message Ids
         // for a particular user. Start a list of cursors, start a cursor index, and remember the time
-        // that the data was cached in storyCursor, storyCursorFetchTime and storyCursorIndex.
+        // that the data was cached in storyCursors, storyCursorFetchTime and storyCursorIndex.
         private int[] storyCursors;
         private DateTime storyCursorFetchTime = DateTime.MinValue;
-        private int storyCursor = 0;
+        private int storyCursorIndex = 0;
 
         // To keep track of last state for the BackButton
         private string lastQueryString = "";
@@ -199,7 +199,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
 
         private void CheckOs()
         {
-            Version verLibrary = Environment.OSVersion.Version;
+            Version osVersion = Environment.OSVersion.Version;
             // 5.0 = Windows 2000
             // 5.1 = Windows XP
             // 5.2 = Windows XP 64 bit or Windows Server 2003
@@ -211,7 +211,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
 
             // Blue Screen of Death (BSOD) corruption
             // caused by WPF with .NET < 4.0.2 and Windows XP SP3
-            if(verLibrary.Major == 5 && verLibrary.Minor == 0)
+            if(osVersion.Major == 5 && osVersion.Minor == 0)
             {
                 isOsSupported = false;
             }
@@ -283,7 +283,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
 
         private void ResetStoryCursor()
         {
-            storyCursor = 0;
+            storyCursorIndex = 0;
             storyCursors = null;
             storyCursorFetchTime = DateTime.MinValue;
         }
@@ -454,13 +454,13 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
         /// </summary>
         private void LoadView()
         {
-            string button = "newsfeed";
+            string view = "newsfeed";
             // For now, bring them to the Newsfeed most recent area
-            string viewname = "topnews";
+            string sortby = "topnews";
             string byfilter = "all";
 
             // changes to navigateto
-            string qs = string.Format("action=loadnewsfeed&view={0}&sortby={1}&filter={2}", button, viewname, byfilter);
+            string qs = string.Format("action=loadnewsfeed&view={0}&sortby={1}&filter={2}", view, sortby, byfilter);
             NavigateTo(qs);
         }
 
@@ -736,7 +736,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
                             if (httpPort != httpPortDefault && action != "objectimage" && action != "resourceimage") // Be sure to not do anything to images returned
                             {
                                 string str = new string(encoding.GetChars(buffer));
-                                // replace http://localhost:18/... with current base url
+                                // replace http://localhost:8090/... with current base url
                                 str = str.Replace(BASEURLDEFAULT, BASEURL);
                                 buffer = encoding.GetBytes(str);
                             }
@@ -1787,7 +1787,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
 
             watch.Reset();
             watch.Start();
-            storyCursor += stories.Count;
+            storyCursorIndex += stories.Count;
             buffer = encoding.GetBytes(StoryUtility.StoriesToJson(stories));
             watch.Stop();
             Log.Debug(string.Format("HandleGetmostRecentNews: StoryUtility.StoriesToJson took {0} seconds to return.", watch.Elapsed.TotalSeconds));
@@ -1824,7 +1824,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
 
             watch.Reset();
             watch.Start();
-            storyCursor += stories.Count;
+            storyCursorIndex += stories.Count;
             buffer = encoding.GetBytes(StoryUtility.StoriesToJson(stories));
             watch.Stop();
             Log.Debug(string.Format("HandleGetTopNews: StoryUtility.StoriesToJson took {0} seconds to return.", watch.Elapsed.TotalSeconds));
@@ -1855,7 +1855,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
 
             watch.Reset();
             watch.Start();
-            storyCursor += stories.Count;
+            storyCursorIndex += stories.Count;
             buffer = encoding.GetBytes(StoryUtility.StoriesToJson(stories));
             watch.Stop();
             Log.Debug(string.Format("HandleGetTimelineNews: StoryUtility.StoriesToJson took {0} seconds to return.", watch.Elapsed.TotalSeconds));
@@ -1868,17 +1868,17 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
         private void HandleGetMoreNews(HttpListenerRequest request, HttpListenerResponse response, ref byte[] buffer)
         {
             int fromuserid = Int32.Parse(request.QueryString["foruserid"]);  
-            int size = storyCursors == null ? 0 : storyCursors.Length - storyCursor;
+            int size = storyCursors == null ? 0 : storyCursors.Length - storyCursorIndex;
             if(size > defaultNumStories)
             {
                 size = defaultNumStories;
             }
             int[] requestedCursors = new int[size];
-            Array.Copy(storyCursors, storyCursor, requestedCursors, 0, size);
+            Array.Copy(storyCursors, storyCursorIndex, requestedCursors, 0, size);
             List<Story> stories = pulse.GetMoreNews(fromuserid, requestedCursors, defaultMaxStoryComments, storyCursorFetchTime);
             buffer = encoding.GetBytes(StoryUtility.StoriesToJson(stories));
             response.ContentType = "application/json";
-            storyCursor += size;
+            storyCursorIndex += size;
         }
 
         /// <summary>
@@ -1892,7 +1892,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
             int objectid = Int32.Parse(request.QueryString["id"]);
             string sortby = request.QueryString["sortby"];
             List<Story> stories = pulse.GetWallFeed(currentUser.Id, objectid, sortby, defaultNumStories, defaultNumStoryCursors, defaultMaxStoryComments, ref storyCursors, ref storyCursorFetchTime);
-            storyCursor += stories.Count;
+            storyCursorIndex += stories.Count;
             buffer = encoding.GetBytes(StoryUtility.StoriesToJson(stories));
             response.ContentType = "application/json";
         }
@@ -1911,7 +1911,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
             DateTime end = times[1];
             ResetStoryCursor();
             List<Story> stories = pulse.GetWallFeedTimeline(currentUser.Id, start, end, objectid, sortby, defaultNumStories, defaultNumStoryCursors, defaultMaxStoryComments, ref storyCursors, ref storyCursorFetchTime);
-            storyCursor += stories.Count;
+            storyCursorIndex += stories.Count;
             buffer = encoding.GetBytes(StoryUtility.StoriesToJson(stories));
             response.ContentType = "application/json";
         }
@@ -1926,7 +1926,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
             string sortby = request.QueryString["sortby"];
             DateTime fetchtime = DateTime.UtcNow;
             List<Story> stories = pulse.GetBookmarks(objectid, sortby, defaultNumStories, defaultNumStoryCursors, defaultMaxStoryComments, ref storyCursors, ref fetchtime);
-            storyCursor += stories.Count;
+            storyCursorIndex += stories.Count;
             buffer = encoding.GetBytes(StoryUtility.StoriesToJson(stories));
             response.ContentType = "application/json";
         }
@@ -2122,7 +2122,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
         private void HandleHasMore(HttpListenerRequest request, HttpListenerResponse response, ref byte[] buffer)
         {
             int cursorcount = storyCursors == null ? 0 : storyCursors.Length;
-            buffer = encoding.GetBytes(string.Format("{{ \"HasMore\":{0} }}", (storyCursor < cursorcount).ToString().ToLower())); 
+            buffer = encoding.GetBytes(string.Format("{{ \"HasMore\":{0} }}", (storyCursorIndex < cursorcount).ToString().ToLower())); 
             response.ContentType = "application/json";
         }
 
@@ -2837,7 +2837,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
             this.webBrowser1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.webBrowser1.IsWebBrowserContextMenuEnabled = false;
             this.webBrowser1.Location = new System.Drawing.Point(0, 0);
-            this.webBrowser1.MinimumSize = new System.Drawing.Size(defaultNumStories, defaultNumStories);
+            this.webBrowser1.MinimumSize = new System.Drawing.Size(20, 20);
             this.webBrowser1.Name = "webBrowser1";
             this.webBrowser1.Size = new System.Drawing.Size(731, 452);
             this.webBrowser1.TabIndex = 0;
@@ -3025,11 +3025,11 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
             /// as they might in a personalized feed.
             /// </summary>
             /// <returns>a top ranked list of stories</returns>
-            public List<Story> GetTopNews(int userid, int numstories, int numcursors, int maxomments, ref int[] storyCursorIds)
+            public List<Story> GetTopNews(int userid, int numstories, int numcursors, int maxcomments, ref int[] storyCursorIds)
             {
                 try
                 {
-                    return service.GetTopNews(userid, numstories, numcursors, maxomments, ref storyCursorIds);
+                    return service.GetTopNews(userid, numstories, numcursors, maxcomments, ref storyCursorIds);
                 }
                 catch(Exception ex)
                 {
@@ -3379,7 +3379,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
                     List<IDirectoryObject> list = new List<IDirectoryObject>(users);
                     list.Sort(delegate(IDirectoryObject a, IDirectoryObject b)
                     {
-                            return (a as IDirectoryObject).Alias.CompareTo((b as IDirectoryObject).Alias);
+                            return a.Alias.CompareTo(b.Alias);
                     });
 
                     return list;
