@@ -51,7 +51,7 @@ namespace Melretro.Newsfeed.Plugins.Helpers
 				int nextstart = displayText.IndexOf(_const_linkBegin);
 				while (nextstart >= 0)
 				{
-					string intermediate = displayText.Substring(nextstart + 2);
+					string intermediate = displayText.Substring(nextstart + _const_linkBegin.Length);
 					int nested = intermediate.IndexOf(_const_linkBegin);
 					intermediate = intermediate.Split(new string[] { _const_linkEnd }, 2, StringSplitOptions.None)[0];
 
@@ -61,24 +61,24 @@ namespace Melretro.Newsfeed.Plugins.Helpers
 					{
 						// A limit of 2 keeps any further ':' inside the display text; markup with
 						// no ':' throws on the next line.
-						string[] link_id_url = intermediate.Split(new char[] { _const_linkSep }, 2);
+						string[] link_id_text = intermediate.Split(new char[] { _const_linkSep }, 2);
 						// Only this markup is replaced; the same markup later in the text is a link of
 						// its own. Markup with no closing "]" throws here and ends the parsing.
-						displayText = displayText.Remove(nextstart, _const_linkBegin.Length + intermediate.Length + _const_linkEnd.Length).Insert(nextstart, link_id_url[1]);
+						displayText = displayText.Remove(nextstart, _const_linkBegin.Length + intermediate.Length + _const_linkEnd.Length).Insert(nextstart, link_id_text[1]);
 						// Links already found inside this markup's text move back by the "@[id:" removed.
 						for (int i = 0; i < linkValues.Count; i++)
 						{
 							if (linkValues[i].Begin > nextstart)
-								linkValues[i] = new ActivityLinkValue(linkValues[i].Begin - (_const_linkBegin.Length + link_id_url[0].Length + 1), linkValues[i].Length, Convert.ToString(linkValues[i].LinkObject));
+								linkValues[i] = new ActivityLinkValue(linkValues[i].Begin - (_const_linkBegin.Length + link_id_text[0].Length + 1), linkValues[i].Length, Convert.ToString(linkValues[i].LinkObject));
 						}
-						linkValues.Add(new ActivityLinkValue(nextstart, link_id_url[1].Length, link_id_url[0]));
+						linkValues.Add(new ActivityLinkValue(nextstart, link_id_text[1].Length, link_id_text[0]));
 						// Restarting is needed because the replacement shortened the text and shifted
 						// every later offset.
 						nextstart = displayText.IndexOf(_const_linkBegin); // start again at the beginning
 					}
 					else
 					{
-						nextstart = displayText.IndexOf(_const_linkBegin, nextstart + 2); // to proceed nested link markdown
+						nextstart = displayText.IndexOf(_const_linkBegin, nextstart + _const_linkBegin.Length); // to proceed nested link markdown
 					}
 				}
 			}

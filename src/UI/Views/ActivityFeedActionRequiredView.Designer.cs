@@ -120,7 +120,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
             this.informationLinkLabel.Size = new System.Drawing.Size(592, 164);
             this.informationLinkLabel.TabIndex = 42;
             this.informationLinkLabel.Text = resources.GetString("informationLinkLabel.Text");
-            this.informationLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            this.informationLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.informationLinkLabel_LinkClicked);
             // 
             // learnMorePanel
             // 

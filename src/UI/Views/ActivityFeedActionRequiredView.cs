@@ -177,14 +177,14 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
         {
             string text = informationLinkLabel.Text;
             // LinkArea is (0, 0) in the designer, so these are the only clickable ranges. Each
-            // range starts where its phrase first appears in the resource text. The lengths are 29
+            // range starts where its phrase first appears in the resource text. The lengths are 30
             // for the requirements phrase and 18 for "how to install it.". Both phrases must
             // appear verbatim in the label text.
             informationLinkLabel.Links.Add(text.IndexOf(NewsfeedRequirementsLinkText), NewsfeedRequirementsLinkText.Length);
             informationLinkLabel.Links.Add(text.IndexOf(HowToInstallLinkText), HowToInstallLinkText.Length);
         }
 
-        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs eventArgs)
+        private void informationLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs eventArgs)
         {
             LinkLabel.Link link = eventArgs.Link;
 

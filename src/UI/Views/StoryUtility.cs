@@ -402,8 +402,8 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
             string text = story.Text;
             string shortText = text;
             int maxLength = 65;
-            string fromUserName = (story.FromUserName + (story.FromUserId == story.ToUserId ? "" : story.ToUserName) + ": ");
-            int nameLength = fromUserName.Length;
+            string namePrefix = (story.FromUserName + (story.FromUserId == story.ToUserId ? "" : story.ToUserName) + ": ");
+            int nameLength = namePrefix.Length;
 
             text = ProcessAtMentions(story, false, false);
             // ProcessAtMentions modifies the text and could add emphasize span tags => text length isn't the actual length,
@@ -442,11 +442,11 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
 
             }
             string mouseEvent = " onmouseover=\"$(this).addClass('hoverlinkactive');\" onmouseout=\"$(this).removeClass('hoverlinkactive');\" ";
-            string help = string.Format("<span id='more{0}' onclick='ExpandText({0});' class='actionlink' {2}><br/>Show More</span>" +
+            string showMoreHtml = string.Format("<span id='more{0}' onclick='ExpandText({0});' class='actionlink' {2}><br/>Show More</span>" +
                 "<span id='expando{0}' style='display: none;'>&nbsp;{1}</span>",
                 story.CommentId, story.Text.Substring(pos), mouseEvent);
 
-            string displayText = story.Text.Substring(0, pos) + help;
+            string displayText = story.Text.Substring(0, pos) + showMoreHtml;
             string saved = story.Text;
             story.Text = displayText;
             displayText = EscapeJson(ProcessAtMentions(story));
@@ -471,8 +471,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
                 indices.Add(iCurrentIndex);
                 iCurrentIndex = iCurrentIndex + charCount;
             }
-            int iIndex = indices.Count - 1;
-            for (int i = iIndex; i >= 0; i--)
+            for (int i = indices.Count - 1; i >= 0; i--)
                 text = text.Insert(indices[i], "<wbr/>");
 
             return text;
@@ -503,8 +502,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
                     }
                 }
             }
-            int iIndex = indices.Count - 1;
-            for (int i = iIndex; i >= 0; i--)
+            for (int i = indices.Count - 1; i >= 0; i--)
                 text = text.Insert(indices[i], "<wbr/>");
 
             return text;
