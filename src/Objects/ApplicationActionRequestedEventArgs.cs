@@ -18,7 +18,7 @@ namespace Melretro.Newsfeed.Plugins.Objects
             _serverId       = server;
             // The server name is looked up once here, so a later rename does not change Server. An
             // id the directory does not know gives an empty string, never null.
-            Plugins.Objects.Directory.PulseServer     serverObject = (Plugins.Objects.Directory.PulseServer) PulseModel.Default.Directory.GetServer(server);
+            Plugins.Objects.Directory.PulseServer     serverObject = PulseModel.Default.Directory.GetServer(server);
 
             _server         = (serverObject == null)?string.Empty:serverObject.Name;
             _actionData     = actionData;

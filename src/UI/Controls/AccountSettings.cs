@@ -87,9 +87,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Controls
             {
                 // A result that is not a DirectoryObject leaves _dirObject null, and the update
                 // calls then hide every section.
-                var result = e.Result as DirectoryObject;
-
-                _dirObject = result;
+                _dirObject = e.Result as DirectoryObject;
                 updateNameInfo();
                 updateProfileNameInfo();
                 updateEmailInfo();

@@ -157,9 +157,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Controls
             {
                 // If the result is not a NotificationConfig, this yields null. updateSettings then
                 // clears every box and leaves the panel disabled.
-                NotificationConfig notificationConfig = e.Result as NotificationConfig;
-
-                updateSettings(notificationConfig);
+                updateSettings(e.Result as NotificationConfig);
             }
             else
             {

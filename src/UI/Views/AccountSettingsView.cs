@@ -129,7 +129,7 @@ namespace Melretro.Newsfeed.Plugins.UI.Views
             // _notificationSettings exists before it is refreshed below.
             if (_settingsContainer.Controls.Count == 0)
             {
-                ShowView((object)_activeView);
+                ShowView(_activeView);
             }
 
             if (_activeView == AccountSettingsViewType.Notifications)
